@@ -1,0 +1,32 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class Eye : MonoBehaviour {
+	public float distance = 1.2F;
+	public int see;
+
+	public virtual void Update() {
+		var fwd = transform.TransformDirection(Vector3.forward);
+		var center = new Vector3();
+		center = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		// The check is true whenever any collider overlaps the sphere, including the owner's own
+		// collider if it reaches that far.
+		if (Physics.CheckSphere(center, distance)) {
+			this.renderer.material.color = Color.red;
+			this.see = 1;
+		}
+		else {
+			this.renderer.material.color = Color.green;
+			this.see = 0;
+		}
+	}
+
+	public virtual int CanSee() {
+		return this.see;
+	}
+
+	public virtual void Main() {
+	}
+}
