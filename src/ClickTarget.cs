@@ -12,7 +12,7 @@ public class ClickTarget : MonoBehaviour {
 			triger=0;
 		else
 		{
-		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		Ray ray = UnityEngine.Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit = new RaycastHit();
 		// The target follows the hit point only in x and z; its height never changes.
 		if (Physics.Raycast(ray, out hit,range))

@@ -22,7 +22,7 @@ public class GUiCounter : MonoBehaviour {
 		if ((this.timer > 0.7F)) {
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		this.screenPosition = Camera.main.WorldToScreenPoint(this.transform.position);
+		this.screenPosition = UnityEngine.Camera.main.WorldToScreenPoint(this.transform.position);
 		// GUI coordinates start at the top of the screen, so the screen y is flipped.
 		this.screenPosition.y = (Screen.height - this.screenPosition.y);
 	}

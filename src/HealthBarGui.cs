@@ -26,7 +26,7 @@ public class HealthBarGui : MonoBehaviour
   public virtual new void Update()
   {
     ChangeHealthbarTexture();
-    screenPosition = Camera.main.WorldToScreenPoint(transform.position);
+    screenPosition = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
     // WorldToScreenPoint measures y from the bottom, while GUI measures from the top, so y is
     // flipped.
     screenPosition.y = Screen.height - screenPosition.y;

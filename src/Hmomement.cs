@@ -150,7 +150,7 @@ public class Hmomement : UnityEngine.MonoBehaviour
 						// fireIt is cleared after one hit, so exactly one shot lands each time
 						// something else sets it to true.
 						if(GameState.fireIt){
-								((Damage)GameState.ShootTarget.GetComponent(typeof(Damage))).Health -= (GameState.HeroGunPower + madnessPower);
+								((Damage)GameState.ShootTarget.GetComponent(typeof(Damage))).Health -= (int)(GameState.HeroGunPower + madnessPower);
 								UnityEngine.Transform ShootingStar = (UnityEngine.Transform)UnityEngine.Object.Instantiate(ExplodeBadaneh , new UnityEngine.Vector3(GameState.ShootTarget.transform.position.x,GameState.ShootTarget.transform.position.y + 1.5f,GameState.ShootTarget.transform.position.z), UnityEngine.Quaternion.identity);
 								//check for Score
 								if(((Damage)GameState.ShootTarget.GetComponent(typeof(Damage))).Health <= 0){GameState.Score +=1;}
@@ -298,7 +298,7 @@ public class Hmomement : UnityEngine.MonoBehaviour
 			// roughly twice a second; one timer is shared by both targets.
 			meleeTimer += UnityEngine.Time.deltaTime*meleeSpeed;
 			if(! (meleeTimer <= 1)){
-				((Damage)enemy.GetComponent(typeof(Damage))).Health -= (GameState.HeroMeleePower + madnessPower + ((Damage)enemy.GetComponent(typeof(Damage))).weakness);
+				((Damage)enemy.GetComponent(typeof(Damage))).Health -= (int)(GameState.HeroMeleePower + madnessPower + ((Damage)enemy.GetComponent(typeof(Damage))).weakness);
 				meleeTimer = 0;
 				if(MeleeSound){
 					audio.clip = MeleeSound;

@@ -1,12 +1,12 @@
 using Boo.Lang;
 using UnityEngine;
 /// <summary>
-/// show is private and is set from outside by name, in doNextWave. The texture stays visible for
+/// show is public and is set from outside, directly or by name as in doNextWave. The texture stays visible for
 /// about 0.4 seconds.
 /// </summary>
 public class ShowScore : MonoBehaviour
 {
-  private bool show;
+  public bool show;
   private float timer = default(float);
   public virtual new void Update()
   {
