@@ -187,11 +187,11 @@ public class Damage : MonoBehaviour {
 		// Pushes upgrade and air-attack levels to child weapons by member name; a missing member
 		// throws in SetMember.
 		if(canonObject)
-			SetMember(canonObject.GetComponent("Canon Tower"),"level",upgradeLevel);
+			SetMember(canonObject.GetComponent("TowerTargeting"),"level",upgradeLevel);
 			if(airAttackLevel>0)
 			{
 					if(canonObject)
-					SetMember(canonObject.GetComponent("Canon Tower"),"Mode",1);
+					SetMember(canonObject.GetComponent("TowerTargeting"),"Mode",1);
 					if(gunObject)
 					SetMember(gunObject.GetComponent("Gun"),"Mode",2);
 		}
