@@ -27,9 +27,9 @@ public class ScoreScreen : MonoBehaviour {
 	}
 
 	public virtual void SaveGame() {
-		switch (Application.loadedLevel) {
-			// Scene index 4 stores to level1Score, index 1 to level2Score and index 5 to
-			// level3Score. Renumbering scenes in the build changes which slot is updated.
+		switch (GameState.CurrentloadedLevel) {
+			// The map just played: scene 4 stores to level1Score, scene 1 to level2Score and scene
+			// 5 to level3Score. Renumbering scenes in the build changes which slot is updated.
 			case 4:
 				if (!(GameState.Score <= ScoreStore.level1Score)) {
 					ScoreStore.level1Score = ((int)(GameState.Score));
