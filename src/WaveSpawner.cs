@@ -114,6 +114,10 @@ public class WaveSpawner : MonoBehaviour
       GameState.TotalWaveReset = true;
       // Shows the "Gui Plus Wave" indicator. This throws if that object is missing from the scene.
       Boo.Lang.Runtime.RuntimeServices.SetProperty(plusWave.GetComponent(typeof(ShowScore)), "show", true);
+      // Re-arms the award and grants the one for the wave just ended.
+      award awardObject = (award)UnityEngine.GameObject.Find("Award").GetComponent(typeof(award));
+      awardObject.reset();
+      awardObject.displayAward();
     }
   }
 }
