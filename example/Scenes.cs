@@ -304,7 +304,7 @@ public static class Scenes
         var eye = Shown(Child(bot, "Eye", 0, 0, 3));
         eye.AddComponent<Eye>();
         Add<WaypointMover>(bot, w => { w.waypoint = points.Select(p => p.transform).ToArray(); w.eyeObject = eye; });
-        Add<Canon>(Shown(Obj("Canon Bot", 0, 1, 14)), c => c.TargetZero = Obj("Canon Rest", 0, 6, 14).transform);
+        Add<Canon>(Shown(Obj("Canon Bot", 5, 1, 3)), c => c.TargetZero = Obj("Canon Rest", 5, 6, 3).transform);
         var botCamera = Box(Shown(Obj("Bot Camera", 3, 1, 0)));
         Add<global::Camera>(botCamera, c => c.Camtracker = Child(botCamera, "Tracker", 0, 1, 0).transform);
         Shown(Obj("Tank", -8, 0.5f, 0)).AddComponent<Vehicles>();

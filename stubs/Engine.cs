@@ -84,8 +84,15 @@ namespace UnityEngine
             if (pendingLevel is int level) Load(level);
         }
 
-        internal static IEnumerable<T> Live<T>() where T : Component =>
-            objects.Where(g => g.Live).SelectMany(g => g.components.OfType<T>()).ToList();
+        internal static List<T> Live<T>() where T : Component
+        {
+            var live = new List<T>();
+            foreach (var g in objects)
+                if (g.Live)
+                    foreach (var c in g.components)
+                        if (c is T t) live.Add(t);
+            return live;
+        }
 
         internal static void Enter(GameObject root)
         {

@@ -64,13 +64,16 @@ namespace UnityEngine
                 if (body.useGravity) body.velocity.y -= 9.81f * dt;
                 body.transform.position = body.transform.position + body.velocity * dt;
             }
-            var colliders = Engine.Live<Collider>().ToList();
+            var colliders = Engine.Live<Collider>().Where(c => c.Solid).ToList();
+            var boxes = colliders.Select(c => (min: c.Min, max: c.Max, moves: Moves(c), root: c.transform.root)).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Collider a = colliders[i], b = colliders[j];
-                    if ((Moves(a) || Moves(b)) && a.transform.root != b.transform.root && Overlap(a, b)) now.Add((a, b));
+                    var (a, b) = (boxes[i], boxes[j]);
+                    if ((a.moves || b.moves) && a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y
+                        && a.min.z < b.max.z && b.min.z < a.max.z && !ReferenceEquals(a.root, b.root))
+                        now.Add((colliders[i], colliders[j]));
                 }
             foreach (var (a, b) in now.Where(p => !touching.Contains(p)).ToList())
             {

@@ -68,7 +68,17 @@ namespace UnityEngine
         float Focal => 1 / (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
         static float Aspect => (float)Screen.width / Screen.height;
 
-        public static Camera main => Engine.Live<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera");
+        public static Camera main
+        {
+            get
+            {
+                foreach (var g in Engine.objects)
+                    if (g.Live && g.tag == "MainCamera")
+                        foreach (var c in g.components)
+                            if (c is Camera camera && camera.enabled) return camera;
+                return null;
+            }
+        }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
