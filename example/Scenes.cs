@@ -119,7 +119,8 @@ public static class Scenes
         pawnEffect = Effect("Pawn Effect");
         upgradeEffect = Effect("Upgrade Effect", typeof(Grow));
         gemBurst = Effect("Gem Burst");
-        hit = Effect("Hit Star");
+        hit = Effect("Hit Star", typeof(GUiCounter));
+        hit.GetComponent<GUiCounter>().Text = "Hit!";
         var bornObject = Shown(Obj("Born Effect"));
         bornObject.AddComponent<BornEffecrt>();
         born = Engine.Prefab(bornObject).transform;
@@ -399,6 +400,8 @@ public static class Scenes
             m.ItemArmor = gifts[3].transform; m.ItemSpeed = gifts[4].transform; m.ItemMechanics = gifts[5].transform;
         });
         manager.AddComponent<Pause>();
+        manager.AddComponent<GameState>();
+        manager.AddComponent<ScoreStore>();
 
         // The HUD.
         Text("GUI Text Coins", 0.05f, 0.95f);
