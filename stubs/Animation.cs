@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default, Once, Loop }
+    public enum WrapMode { Default, Once }
     public enum PlayMode { StopSameLayer, StopAll }
 
     public class AnimationEvent

@@ -171,7 +171,7 @@ namespace UnityEngine
         }
 
         /// <summary>The object under a screen point: a GUITexture first, else the nearest collider.</summary>
-        public static GameObject Pick(Vector3 screen)
+        internal static GameObject Pick(Vector3 screen)
         {
             var gui = Live<GUITexture>().Where(t => t.enabled && t.ScreenRect.Contains(screen))
                 .OrderBy(t => t.transform.position.z).LastOrDefault();
@@ -204,7 +204,7 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end) { }
     }
 
-    public enum KeyCode { None, A, D, L, S, U, W, Space, Escape, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, A, D, L, S, U, W, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
     public static class Input
     {

@@ -130,7 +130,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public Transform transform => gameObject.transform;
         public Renderer renderer => gameObject.renderer;
         public Rigidbody rigidbody => gameObject.rigidbody;
@@ -193,7 +192,7 @@ namespace UnityEngine
         }
         internal Vector3 localPosition { set => worldPosition = value; }
         public Quaternion rotation { get => worldRotation; set => worldRotation = value.Normalized(); }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
         public Vector3 right => rotation * Vector3.right;
