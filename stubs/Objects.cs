@@ -41,7 +41,7 @@ namespace UnityEngine
             var go = new GameObject(source.name, false) { tag = source.tag, activeSelf = source.activeSelf };
             map[source] = go;
             map[source.transform] = go.transform;
-            go.transform.localPosition = source.transform.position;
+            go.transform.worldPosition = source.transform.position;
             go.transform.rotation = source.transform.rotation;
             go.transform.localScale = source.transform.localScale;
             go.transform.SetParent(parent);
@@ -179,7 +179,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Vector3 worldPosition;
+        internal Vector3 worldPosition;
         Quaternion worldRotation = Quaternion.identity;
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -190,7 +190,6 @@ namespace UnityEngine
             get => worldPosition;
             set { Vector3 d = value - worldPosition; foreach (var t in gameObject.Tree()) t.transform.worldPosition += d; }
         }
-        internal Vector3 localPosition { set => worldPosition = value; }
         public Quaternion rotation { get => worldRotation; set => worldRotation = value.Normalized(); }
         public Vector3 eulerAngles => rotation.eulerAngles;
         public Vector3 forward => rotation * Vector3.forward;
