@@ -109,6 +109,7 @@ namespace UnityEngine
 
         static void Wake(GameObject g)
         {
+            if (!g.Live || g.components.All(c => !(c is MonoBehaviour b) || b.awoken)) return;
             foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
                 if (!b.awoken && g.Live) { b.awoken = true; Call(b, "Awake"); Call(b, "Main"); }
         }
