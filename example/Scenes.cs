@@ -197,7 +197,7 @@ public static class Scenes
         magic.AddComponent<AudioSource>();
         Add<Magician>(magic, m => m.MagicEffect = Shown(Child(magic, "Magic Effect")).transform);
         hell = Enemy("EnemyMagicHell", 3, "vehicle", 40);
-        bird = Enemy("EnemyBird", 4, "bird", 10);
+        bird = Enemy("EnemyBird", 4, "bird", 10, 4);
         aghrab = Enemy("EnemyAghrab", 0, "special", 15);
         aghrab.GetComponent<EnemyMover>().HeatSync = Shown(Child(aghrab, "Heat"));
         foreach (var e in new[] { enemy, ghul, magic, hell, bird, aghrab }) Engine.Prefab(e);
@@ -241,9 +241,9 @@ public static class Scenes
         return Engine.Prefab(root);
     }
 
-    static GameObject Enemy(string name, int kind, string tag, int health)
+    static GameObject Enemy(string name, int kind, string tag, int health, float height = 1)
     {
-        var root = Box(Shown(Obj(name, tag: tag)));
+        var root = Box(Shown(Obj(name, tag: tag)), 1, height, 1, (height - 1) / 2);
         var bar = HealthBar(root, 2);
         Add<EnemyMover>(root, m =>
         {

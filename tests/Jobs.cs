@@ -347,6 +347,12 @@ public class Jobs : Play
         Frames(1);
         Assert.Equal(1, tower.transform.Find("Top").GetComponent<TowerTargeting>().Mode);
         Assert.Equal(2, tower.transform.Find("Gun").GetComponent<Gun>().Mode);
+        var bird = Spawn(5, "EnemyBird(Clone)", new Vector3(-3, 0.5f, 5));
+        bird.GetComponent<EnemyMover>().speed = 0;
+        Health(bird).MaxHealth = 1000;
+        Seconds(1.5f);
+        Assert.True(Health(bird).Health < 1000);
+        UnityEngine.Object.Destroy(bird);
         Health(tower).Health = 300;
         Seconds(1);
         Assert.InRange(Health(tower).Health, 304, 306);
