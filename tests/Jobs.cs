@@ -81,6 +81,8 @@ public class Jobs : Play
         Assert.Equal("Power: 3\nArchery: 10\nSpeed: 4.5\nMechanics: 5", Text("Fox Stats"));
         Assert.Equal(0, Find("Prompt").transform.position.y);
         Assert.Equal(-5, Find("Play").transform.position.y);
+        Do("click Play");
+        Assert.Equal(6, Application.loadedLevel);
         Do("click Keeper");
         Assert.Equal(1, GameState.CurrentSelectedHero);
         Assert.Equal(-2, Find("Hero Slot").transform.position.x);
@@ -402,6 +404,7 @@ public class Jobs : Play
         GameState.PawnPriud = 0.2f;
         GameState.WavePriud = 1;
         string[] choices = { "Award Red", "Award Blue", "Award Red" };
+        Do("click Award Red");
         for (int wave = 1; wave <= 3; wave++)
         {
             while (GameState.TotalWave < wave) Frames(1);
