@@ -308,7 +308,7 @@ public static class Scenes
         Add<Canon>(Shown(Obj("Canon Bot", 5, 1, 3)), c => c.TargetZero = Obj("Canon Rest", 5, 6, 3).transform);
         var botCamera = Box(Shown(Obj("Bot Camera", 3, 1, 0)));
         Add<global::Camera>(botCamera, c => c.Camtracker = Child(botCamera, "Tracker", 0, 1, 0).transform);
-        Shown(Obj("Tank", -8, 0.5f, 0)).AddComponent<Vehicles>();
+        Shown(Obj("Tank", -2, 0.5f, 5)).AddComponent<Vehicles>();
     }
 
     static void MapSelect()

@@ -489,6 +489,11 @@ public class Jobs : Play
         Find("Bot Camera").transform.position = Find("Eye").transform.position + new Vector3(1, 0, 0);
         Frames(1);
         Assert.Equal(Color.red, Find("Eye").renderer.material.color);
+        Seconds(10);
+        float stop = Find("Tank").transform.position.x;
+        Seconds(1);
+        Assert.Equal(stop, Find("Tank").transform.position.x);
+        Assert.InRange(stop, 2, 2.5f);
         Map(4);
         var ghul = Spawn(2, "EnemyGhul(Clone)", new Vector3(1.5f, 0.5f, 0));
         var magic = Spawn(3, "EnemyMagic(Clone)", new Vector3(-10, 0.5f, 0));
