@@ -174,10 +174,12 @@ namespace UnityEngine
         /// <summary>The object under a screen point: a GUITexture on the screen first, else the nearest collider.</summary>
         internal static GameObject Pick(Vector3 screen)
         {
-            bool onScreen = screen.x >= 0 && screen.x < Screen.width && screen.y >= 0 && screen.y < Screen.height;
-            var gui = Live<GUITexture>().Where(t => onScreen && t.enabled && t.ScreenRect.Contains(screen))
-                .OrderBy(t => t.transform.position.z).LastOrDefault();
-            if (gui) return gui.gameObject;
+            if (screen.x >= 0 && screen.x < Screen.width && screen.y >= 0 && screen.y < Screen.height)
+            {
+                var gui = Live<GUITexture>().Where(t => t.enabled && t.ScreenRect.Contains(screen))
+                    .OrderBy(t => t.transform.position.z).LastOrDefault();
+                if (gui) return gui.gameObject;
+            }
             Camera cam = Camera.main;
             return cam && Physics.Raycast(cam.ScreenPointToRay(screen), out RaycastHit hit, float.PositiveInfinity) ? hit.collider.gameObject : null;
         }
