@@ -52,8 +52,10 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        static bool Overlap(Collider a, Collider b) =>
-            a.Solid && b.Solid && a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y && a.Min.z < b.Max.z && b.Min.z < a.Max.z;
+        static bool Overlap(Collider a, Collider b) => a.Solid && b.Solid && Overlap(a.Min, a.Max, b.Min, b.Max);
+
+        static bool Overlap(Vector3 aMin, Vector3 aMax, Vector3 bMin, Vector3 bMax) =>
+            aMin.x < bMax.x && bMin.x < aMax.x && aMin.y < bMax.y && bMin.y < aMax.y && aMin.z < bMax.z && bMin.z < aMax.z;
 
         static bool Moves(Collider c) => c is CharacterController || c.rigidbody;
 
@@ -71,8 +73,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     var (a, b) = (boxes[i], boxes[j]);
-                    if ((a.moves || b.moves) && a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y
-                        && a.min.z < b.max.z && b.min.z < a.max.z && !ReferenceEquals(a.root, b.root))
+                    if ((a.moves || b.moves) && Overlap(a.min, a.max, b.min, b.max) && !ReferenceEquals(a.root, b.root))
                         now.Add((colliders[i], colliders[j]));
                 }
             foreach (var (a, b) in now.Where(p => !touching.Contains(p)).ToList())
