@@ -59,9 +59,7 @@ public static class Game
         GameObject target = GameObject.Find(name);
         if (!target) return "no " + name;
         GUITexture gui = target.guiTexture;
-        Vector3 screen = gui
-            ? new Vector3(target.transform.position.x * Screen.width + gui.pixelInset.x + gui.pixelInset.width / 2, target.transform.position.y * Screen.height + gui.pixelInset.y + gui.pixelInset.height / 2, 0)
-            : UnityEngine.Camera.main.WorldToScreenPoint(target.transform.position);
+        Vector3 screen = gui ? gui.GetScreenRect().center : UnityEngine.Camera.main.WorldToScreenPoint(target.transform.position);
         Engine.Mouse(screen, button);
         return "";
     }

@@ -176,7 +176,7 @@ namespace UnityEngine
         {
             if (screen.x >= 0 && screen.x < Screen.width && screen.y >= 0 && screen.y < Screen.height)
             {
-                var gui = Live<GUITexture>().Where(t => t.enabled && t.ScreenRect.Contains(screen))
+                var gui = Live<GUITexture>().Where(t => t.enabled && t.GetScreenRect().Contains(screen))
                     .OrderBy(t => t.transform.position.z).LastOrDefault();
                 if (gui) return gui.gameObject;
             }

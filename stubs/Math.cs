@@ -176,6 +176,7 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Vector2 center => new Vector2(x + width / 2, y + height / 2);
         public bool Contains(Vector2 p) =>
             p.x >= Math.Min(x, x + width) && p.x <= Math.Max(x, x + width) && p.y >= Math.Min(y, y + height) && p.y <= Math.Max(y, y + height);
     }
