@@ -189,9 +189,7 @@ public class Jobs : Play
         Seconds(5.1f);
         Assert.Equal(80, Health(Hero).Health);
         UnityEngine.Object.Destroy(ghul);
-        var aghrab = Spawn(6, "EnemyAghrab(Clone)", new Vector3(-1.5f, 0.5f, 0));
-        aghrab.GetComponent<EnemyMover>().speed = 0;
-        Health(aghrab).MaxHealth = 1000;
+        var aghrab = StillEnemy(6, "EnemyAghrab(Clone)", new Vector3(-1.5f, 0.5f, 0));
         Seconds(3);
         Assert.InRange(Health(Hero).Health, 70, 71);
         NoScriptErrors();
@@ -208,9 +206,7 @@ public class Jobs : Play
         Frames(1);
         Assert.InRange(Hero.transform.position.x, 3.4f, 3.5f);
         Assert.Equal(Hero.transform.position, Find("Camera Target").transform.position);
-        var target = Spawn(1, "Enemy(Clone)", Hero.transform.position + new Vector3(-4, 0.5f, 4));
-        target.GetComponent<EnemyMover>().speed = 0;
-        Health(target).MaxHealth = 1000;
+        var target = StillEnemy(1, "Enemy(Clone)", Hero.transform.position + new Vector3(-4, 0.5f, 4));
         Frames(1);
         Do("click Enemy(Clone)");
         Seconds(3);
@@ -223,9 +219,7 @@ public class Jobs : Play
         Engine.Release(KeyCode.W);
         Assert.Equal(shot, Health(target).Health);
         UnityEngine.Object.Destroy(target);
-        var punched = Spawn(1, "Enemy(Clone)", Hero.transform.position + new Vector3(1.5f, 0.5f, 0));
-        punched.GetComponent<EnemyMover>().speed = 0;
-        Health(punched).MaxHealth = 1000;
+        var punched = StillEnemy(1, "Enemy(Clone)", Hero.transform.position + new Vector3(1.5f, 0.5f, 0));
         Seconds(2.1f);
         Assert.Equal(1000 - 4 * 3, Health(punched).Health);
         UnityEngine.Object.Destroy(punched);
@@ -299,9 +293,7 @@ public class Jobs : Play
         Map(4);
         Build("Button Gunner");
         var tower = Find("Tower(Clone)");
-        var enemy = Spawn(1, "Enemy(Clone)", new Vector3(-3, 0.5f, 6));
-        enemy.GetComponent<EnemyMover>().speed = 0;
-        Health(enemy).MaxHealth = 1000;
+        var enemy = StillEnemy(1, "Enemy(Clone)", new Vector3(-3, 0.5f, 6));
         Seconds(1);
         int hurt = 1000 - Health(enemy).Health;
         Assert.True(hurt >= 20);
@@ -349,9 +341,7 @@ public class Jobs : Play
         Frames(1);
         Assert.Equal(1, tower.transform.Find("Top").GetComponent<TowerTargeting>().Mode);
         Assert.Equal(2, tower.transform.Find("Gun").GetComponent<Gun>().Mode);
-        var bird = Spawn(5, "EnemyBird(Clone)", new Vector3(-3, 0.5f, 5));
-        bird.GetComponent<EnemyMover>().speed = 0;
-        Health(bird).MaxHealth = 1000;
+        var bird = StillEnemy(5, "EnemyBird(Clone)", new Vector3(-3, 0.5f, 5));
         Seconds(1.5f);
         Assert.True(Health(bird).Health < 1000);
         UnityEngine.Object.Destroy(bird);

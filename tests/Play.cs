@@ -50,5 +50,14 @@ public abstract class Play
         return spawned;
     }
 
+    /// <summary>A spawned enemy that stands still, with the given health.</summary>
+    protected static GameObject StillEnemy(int kind, string name, Vector3 at, int health = 1000)
+    {
+        var enemy = Spawn(kind, name, at);
+        enemy.GetComponent<EnemyMover>().speed = 0;
+        Health(enemy).MaxHealth = health;
+        return enemy;
+    }
+
     protected void NoScriptErrors() => Assert.Equal(errorsBefore, Engine.Errors);
 }

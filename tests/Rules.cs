@@ -5,14 +5,6 @@ using Xunit;
 
 public class Rules : Play
 {
-    static GameObject StillEnemy(int kind, string name, Vector3 at, int health = 1000)
-    {
-        var enemy = Spawn(kind, name, at);
-        enemy.GetComponent<EnemyMover>().speed = 0;
-        Health(enemy).MaxHealth = health;
-        return enemy;
-    }
-
     static int NextHit(Damage target)
     {
         int before = target.Health;
