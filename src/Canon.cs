@@ -28,7 +28,6 @@ public class Canon : MonoBehaviour {
 	rotation = new Quaternion();
 
 	
-	// ClosestDistance is squared, like the tower search. A range of 20 means about 4.5 units.
 	if(ClosestDistance<range)
 	{
 		if(closest!=null)
@@ -70,7 +69,7 @@ public class Canon : MonoBehaviour {
 			}
 		}
 		
-		ClosestDistance=distance;
+		ClosestDistance=Mathf.Sqrt(distance);
 		return closest;
 		
 	}

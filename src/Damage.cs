@@ -410,7 +410,7 @@ public class Damage : MonoBehaviour {
        distance = curDistance;
       }
     }
-	distanceNearestTower=distance;
+	distanceNearestTower=Mathf.Sqrt(distance);
 	return closest;
 	}
 

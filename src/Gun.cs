@@ -56,7 +56,6 @@ public class Gun : MonoBehaviour{
 				canFightBirds = true;
 			}
 		}
-		// ClosestDistance is a squared distance, but range is compared as plain units.
 		if(ClosestDistance < range || canFightBirds == true){
 		    // gunTimer grows 50 per second, so TriggerTimer is in fiftieths of a second; 100 means
 		    // one shot every 2 s.
@@ -203,7 +202,7 @@ public class Gun : MonoBehaviour{
         				} 
         } 
   
-      	ClosestDistance = distance;
+      	ClosestDistance = Mathf.Sqrt(distance);
         return closest; 
     } 
 
@@ -222,7 +221,7 @@ public class Gun : MonoBehaviour{
         				} 
         } 
   
-      	ClosestBirdDistance = distance;
+      	ClosestBirdDistance = Mathf.Sqrt(distance);
         return closest; 
     } 
 }

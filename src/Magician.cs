@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class Magician : MonoBehaviour
 {   
-    /// <summary>
-    /// range is compared with squared distance in FindDamagedAllies. The default 20 covers allies
-    /// within about 4.47 units.
-    /// </summary>
     public float range = 20;
     public float ActionTimer;
     public float ActionSpeed = 1;
@@ -100,8 +96,7 @@ public class Magician : MonoBehaviour
 		  
 		  float distanceSqr = v.sqrMagnitude;
 		     
-			// distanceSqr is squared, so range acts as a squared radius.
-			if (distanceSqr < range)
+			if (distanceSqr < range * range)
 			{
                 script.animeState = 1;
                 allies[i].GetComponent<Damage>().CanGetHealMagic = true;

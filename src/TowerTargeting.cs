@@ -16,10 +16,6 @@ public class TowerTargeting : MonoBehaviour {
 	
 	public float smooth=5f;
 
-	/// <summary>
-	/// These hold squared distances, but they are compared against range as if unsquared. A range
-	/// of 20 therefore reaches only about 4.5 units.
-	/// </summary>
 	public float ClosestVehicleDistance=100;
 	public float ClosestBirdDistance=100;
 
@@ -191,7 +187,7 @@ public GameObject ClosestBird () {
 	}
 	
 	// Stays Infinity when no birds exist, so the range test above fails.
-	ClosestBirdDistance=distance;
+	ClosestBirdDistance=Mathf.Sqrt(distance);
 	
 	return closest;
 }
@@ -216,7 +212,7 @@ public GameObject ClosestVehicle () {
 		}
 	}
 	
-	ClosestVehicleDistance=distance;
+	ClosestVehicleDistance=Mathf.Sqrt(distance);
 	return closest;
 }
 

@@ -293,14 +293,17 @@ public class Jobs : Play
         Map(4);
         Build("Button Gunner");
         var tower = Find("Tower(Clone)");
-        var enemy = StillEnemy(1, "Enemy(Clone)", new Vector3(-3, 0.5f, 6));
+        var enemy = StillEnemy(1, "Enemy(Clone)", new Vector3(-11, 0.5f, 8));
         Seconds(1);
         int hurt = 1000 - Health(enemy).Health;
         Assert.True(hurt >= 20);
         Assert.Equal(0, hurt % 10);
         var gun = tower.transform.Find("Gun");
         Assert.True(Vector3.Dot(gun.forward, (enemy.transform.position - gun.position).normalized) > 0.95f);
+        var top = tower.transform.Find("Top");
+        Assert.True(Vector3.Dot(top.forward, (enemy.transform.position - top.position).normalized) > 0.9f);
         UnityEngine.Object.Destroy(enemy);
+        Hero.transform.position = new Vector3(6, 0, -6);
         Seconds(1);
         var bullet = (Transform)UnityEngine.Object.Instantiate(gun.GetComponent<Gun>().bulletPrefabs, tower.transform.position + new Vector3(0, 1, 3), Quaternion.identity);
         bullet.rigidbody.velocity = new Vector3(0, 0, -20);
@@ -314,6 +317,7 @@ public class Jobs : Play
     public void Job11_near_a_tower_the_panel_sells_upgrades_adds_air_force_and_the_hero_repairs()
     {
         Map(4);
+        Get<WaveSpawner>("Wave Spawner").enabled = false;
         GameState.Coins = 100;
         Build("Button Gunner");
         var tower = Find("Tower(Clone)");
@@ -341,7 +345,7 @@ public class Jobs : Play
         Frames(1);
         Assert.Equal(1, tower.transform.Find("Top").GetComponent<TowerTargeting>().Mode);
         Assert.Equal(2, tower.transform.Find("Gun").GetComponent<Gun>().Mode);
-        var bird = StillEnemy(5, "EnemyBird(Clone)", new Vector3(-3, 0.5f, 5));
+        var bird = StillEnemy(5, "EnemyBird(Clone)", new Vector3(-3, 0.5f, 12));
         Seconds(1.5f);
         Assert.True(Health(bird).Health < 1000);
         UnityEngine.Object.Destroy(bird);
