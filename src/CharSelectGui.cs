@@ -98,6 +98,7 @@ public class CharSelectGui : MonoBehaviour
                 getKeeper();
             if (currentChar == 2)
                     getFox();
+            setStatics();
             audio.Play();
         }
 
@@ -123,19 +124,19 @@ public class CharSelectGui : MonoBehaviour
     public void getKeeper()
     {
         // Keeper: stronger melee and twice the fix speed of Fox, but slower and weaker at range.
-        pGun = GameState.HeroGunPower = 5;
-        pPower = GameState.HeroMeleePower = 6;
-        pMechanics = GameState.FixSpeed = 10;
-        pSpeed = GameState.HeroMovementSpeed = 3.5f;
+        pGun = 5;
+        pPower = 6;
+        pMechanics = 10;
+        pSpeed = 3.5f;
     }
 
     public void getFox()
     {
         // Fox: double gun power and faster movement, at the cost of melee and repair speed.
-        pGun = GameState.HeroGunPower = 10;
-        pPower = GameState.HeroMeleePower = 3;
-        pMechanics = GameState.FixSpeed = 5;
-        pSpeed = GameState.HeroMovementSpeed = 4.5f;
+        pGun = 10;
+        pPower = 3;
+        pMechanics = 5;
+        pSpeed = 4.5f;
     }
 
     /// <summary>

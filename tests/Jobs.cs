@@ -86,6 +86,8 @@ public class Jobs : Play
         Do("click Keeper");
         Assert.Equal(1, GameState.CurrentSelectedHero);
         Assert.Equal(-2, Find("Hero Slot").transform.position.x);
+        Frames(1);
+        Assert.Equal((3.5f, 6), (GameState.HeroMovementSpeed, GameState.HeroMeleePower));
         Do("click Fox");
         Assert.Equal(2, GameState.CurrentSelectedHero);
         Assert.Equal(2, Find("Hero Slot").transform.position.x);
