@@ -62,9 +62,9 @@ public class GetItem : MonoBehaviour {
 					RuntimeServices.SetProperty(Mechanic.GetComponent(typeof(ShowScore)), "show", true);
 					break;
 			}
-			// Collection repeats on every frame the hero stays in range until DeadTimeItems
-			// removes the object.
+			// One collection only: this script stops and DeadTimeItems removes the object.
 			RuntimeServices.SetProperty(this.gameObject.GetComponent(typeof(DeadTimeItems)), "DoDestroy", true);
+			this.enabled = false;
 		}
 	}
 
