@@ -188,7 +188,7 @@ public class EnemyMover : MonoBehaviour {
 			this.rigidbody.velocity = this.velocity;
 		}
 		else {
-			rigidbody.velocity = Vector3.zero;
+			rigidbody.velocity = velocity = Vector3.zero;
 			hitTimer += Time.deltaTime;
 			if ((hitTimer > this.hitTimeFrame)) {
 				this.HitPlayer();
@@ -204,7 +204,7 @@ public class EnemyMover : MonoBehaviour {
 			this.rigidbody.velocity = this.velocity;
 		}
 		else {
-			this.rigidbody.velocity = Vector3.zero;
+			this.rigidbody.velocity = this.velocity = Vector3.zero;
 			this.hitTimer += Time.deltaTime;
 			if ((this.hitTimer > this.hitTimeFrame)) {
 				this.HitTower();

@@ -190,6 +190,7 @@ public class Jobs : Play
         Health(ghul).MaxHealth = 1000;
         Seconds(5.1f);
         Assert.Equal(80, Health(Hero).Health);
+        Assert.Equal(1.5f, ghul.transform.position.x, 2);
         UnityEngine.Object.Destroy(ghul);
         var aghrab = StillEnemy(6, "EnemyAghrab(Clone)", new Vector3(-1.5f, 0.5f, 0));
         Seconds(3);
