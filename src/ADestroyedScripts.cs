@@ -26,13 +26,16 @@ public GameObject eyeObject;
 		float zc=waypoint[currentWaypoint].position.z;
 		Vector3 target= new Vector3(xc,yc,zc);
 		Vector3 relative = target-this.transform.position;
+		// Within one unit of its waypoint the bot heads for the next, and after the last back to 0
+		// while loop is set.
+		if(relative.magnitude<1 && (loop || currentWaypoint<MaxWayPoint-1))
+			currentWaypoint=(currentWaypoint+1)%MaxWayPoint;
 		Vector3 velocity=rigidbody.velocity;
 		velocity =(relative).normalized*speed;
 		rigidbody.velocity=velocity;
 
 		Quaternion rotation =new Quaternion();
-		// LookRotation is given the target's position, not a direction from the bot.
-		rotation=Quaternion.LookRotation(target);
+		rotation=Quaternion.LookRotation(relative);
 		// Time.time grows, so this blend factor reaches 1 after two seconds. From then on the
 		// rotation snaps to the target.
 		this.transform.rotation = Quaternion.Slerp(this.transform.rotation,rotation,Time.time*0.5f);

@@ -486,11 +486,19 @@ public class Jobs : Play
         Find("Bot Camera").transform.position = Find("Eye").transform.position + new Vector3(1, 0, 0);
         Frames(1);
         Assert.Equal(Color.red, Find("Eye").renderer.material.color);
-        Seconds(10);
-        float stop = Find("Tank").transform.position.x;
+        float farthest = 0;
+        for (int i = 0; i < 100; i++) { Frames(1); farthest = System.Math.Max(farthest, bot.transform.position.z); }
+        Assert.True(farthest > 9.5f);
+        Assert.True(Vector3.Dot(bot.transform.forward, bot.rigidbody.velocity.normalized) > 0.99f);
+        Get<WaypointMover>("Bot").enabled = false;
+        bot.rigidbody.velocity = Vector3.zero;
+        var tank = Find("Tank").transform;
+        bot.transform.position = tank.position + new Vector3(5, 0, 0);
+        Seconds(5);
+        float stop = tank.position.x;
         Seconds(1);
-        Assert.Equal(stop, Find("Tank").transform.position.x);
-        Assert.InRange(stop, 2, 2.5f);
+        Assert.Equal(stop, tank.position.x);
+        Assert.InRange(bot.transform.position.x - stop, 3, 3.2f);
         Map(4);
         var ghul = Spawn(2, "EnemyGhul(Clone)", new Vector3(1.5f, 0.5f, 0));
         var magic = Spawn(3, "EnemyMagic(Clone)", new Vector3(-10, 0.5f, 0));
