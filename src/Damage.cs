@@ -169,13 +169,14 @@ public class Damage : MonoBehaviour {
                     }
 		break;
 		case 2:
-		// The hero is not destroyed; TurnHeroAlive refills health to revive it.
-		GameState.HeroIsAlive=false;
-				if(DieSound)
+		// The hero is not destroyed; TurnHeroAlive refills health to revive it. The death sound
+		// starts only in the frame the hero dies.
+				if(DieSound && GameState.HeroIsAlive)
 				{
 					audio.clip=DieSound;
                                 audio.Play();
 				}
+		GameState.HeroIsAlive=false;
 		break;
 		}
 		}

@@ -100,8 +100,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
+        float started;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public float time => isPlaying ? Time.time - started : 0;
+        public void Play() { isPlaying = true; started = Time.time; }
     }
 
     public static class AudioListener

@@ -239,7 +239,9 @@ public class Jobs : Play
         Assert.Equal(0, GameState.HeroScore);
         Assert.Equal(5, Find("Main Camera").GetComponent<MainCamera>().distance);
         Assert.Equal(1, Count("Born Effect(Clone)"));
-        Seconds(3.05f);
+        Seconds(0.5f);
+        Assert.InRange(Hero.audio.time, 0.5f, 0.6f);
+        Seconds(2.55f);
         Assert.Equal(4, Health(Hero).Health);
         NoScriptErrors();
     }
