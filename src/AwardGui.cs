@@ -141,9 +141,8 @@ public class AwardGui : MonoBehaviour
 	{
 		if(GameState.showAward==true)
 		{
-			// Lerp uses Time.time, which is the time since the game started, so after the first
-			// second the panel jumps straight to 0.14.
-			float yAmount = Mathf.Lerp(-1.5f, 0.14f, Time.time);
+			// The panel eases up from where it is toward 0.14, FadeSmooth times the gap a second.
+			float yAmount = Mathf.Lerp(transform.position.y, 0.14f, Time.deltaTime*FadeSmooth);
 			
 			Vector3 position = transform.position;
 			position.y = yAmount;

@@ -401,13 +401,15 @@ public class Jobs : Play
         Map(4);
         GameState.CastelLife = 100000;
         GameState.PawnPriud = 0.2f;
-        GameState.WavePriud = 1;
+        GameState.WavePriud = 3;
         string[] choices = { "Award Red", "Award Blue", "Award Red" };
         Do("click Award Red");
         for (int wave = 1; wave <= 3; wave++)
         {
             while (GameState.TotalWave < wave) Frames(1);
-            Frames(1);
+            bool plus = false;
+            for (int i = 0; i < 75; i++) { Frames(1); plus |= Get<GUITexture>("Gui Plus awardRed").enabled; }
+            Assert.True(plus);
             Assert.Equal(0.14f, Find("Award Panel").transform.position.y, 2);
             Do("click " + choices[wave - 1]);
             Assert.Equal(-1.5f, Find("Award Panel").transform.position.y, 2);
