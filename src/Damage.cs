@@ -91,7 +91,7 @@ public class Damage : MonoBehaviour {
 		Destroy(gameObject);
                     ExplodeEffect();
 		Vector3 Pos=new Vector3(transform.position.x, 0.5f, transform.position.z);
-		Quaternion roter = new Quaternion(0,0,0,0);
+		Quaternion roter = Quaternion.identity;
                              Instantiate(PawnerObject,
                             Pos,
                             roter);

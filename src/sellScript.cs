@@ -154,8 +154,7 @@ public class sellScript : UnityEngine.MonoBehaviour
         object pawner;
         UnityEngine.Vector3 towerPosition = (UnityEngine.Vector3) GameState.selectedTower.transform.position;
         spawnPosition = new UnityEngine.Vector3(posX, posY, towerPosition.z);
-        // All-zero components, not Quaternion.identity.
-        spawnRotation = new UnityEngine.Quaternion((float) 0, (float) 0, (float) 0, (float) 0);
+        spawnRotation = UnityEngine.Quaternion.identity;
         pawner = (UnityEngine.Object) UnityEngine.Object.Instantiate(PawnerObject, spawnPosition, spawnRotation);
         // Destroy takes effect at the end of the frame, so selectedTower still reads as set until
         // then.
