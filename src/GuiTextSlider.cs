@@ -7,7 +7,7 @@ using UnityEngine;
 public class GuiTextSlider : MonoBehaviour
 {
   public int level = 0;
-  public virtual new void Start()
+  public virtual void Start()
   {
     int startY = 90;
     Vector2 offset = guiText.pixelOffset;
@@ -15,14 +15,14 @@ public class GuiTextSlider : MonoBehaviour
     guiText.pixelOffset = offset;
     guiText.enabled = false;
   }
-  public virtual new void Update()
+  public virtual void Update()
   {
     Effect();
     // Effect runs before the enabled flag is refreshed, so the reset to 90 happens one frame after
     // the text is hidden.
     guiText.enabled = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(GuiMapSelect.showInfo[level]);
   }
-  public virtual new void Effect()
+  public virtual void Effect()
   {
     if (guiText.enabled)
     {

@@ -23,7 +23,7 @@ public class HealthBarGui : MonoBehaviour
   public Texture Texture5 = default(Texture);
   public Texture Texture4 = default(Texture);
   public Texture Texture3 = default(Texture);
-  public virtual new void Update()
+  public virtual void Update()
   {
     ChangeHealthbarTexture();
     screenPosition = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
@@ -31,12 +31,12 @@ public class HealthBarGui : MonoBehaviour
     // flipped.
     screenPosition.y = Screen.height - screenPosition.y;
   }
-  public virtual new void OnGUI()
+  public virtual void OnGUI()
   {
     if (UiTexture) GUI.DrawTexture(new Rect(screenPosition.x - offsetX, screenPosition.y - offsetY, 60, 60), UiTexture, ScaleMode.ScaleToFit, true, 10.0F);
     GUI.Label(new Rect(screenPosition.x - offsetX, screenPosition.y - offsetY, 60, 60), Text, customGuiStyle);
   }
-  public virtual new void ChangeHealthbarTexture()
+  public virtual void ChangeHealthbarTexture()
   {
     // Integer percent, for example 45 * 100 / 60 = 75, which gives Texture8. A MaxHealth of 0
     // throws.

@@ -8,12 +8,12 @@ public class HeroSelector : MonoBehaviour
   /// <summary>
   /// Clicking this object sets it as the hero's target and switches heroState to 2.
   /// </summary>
-  public virtual new void OnMouseDown()
+  public virtual void OnMouseDown()
   {
     GameState.heroState = 2;
     GameState.ShootTarget = gameObject;
   }
-  public virtual new void Update()
+  public virtual void Update()
   {
     // While the hero is dead, the blob keeps whatever texture it had last.
     if (!(GameState.HeroIsAlive)) return;

@@ -13,7 +13,7 @@ public class Rotator : MonoBehaviour
   public float maxim = 5;
   public float wave = 0;
   public float minim = 3;
-  public virtual new void Update()
+  public virtual void Update()
   {
     if (Mode == 0) transform.Rotate(Vector3.up * UnityEngine.Time.deltaTime * speed, Space.World);
     if (Mode == 1) transform.Rotate(Vector3.forward * UnityEngine.Time.deltaTime * speed, Space.World);
@@ -28,7 +28,7 @@ public class Rotator : MonoBehaviour
   /// The scale moves back and forth between minim and maxim at Wspeed per second. It may overshoot
   /// either bound by one frame's step before turning.
   /// </summary>
-  public virtual new void Wave()
+  public virtual void Wave()
   {
     if (dire)
     {

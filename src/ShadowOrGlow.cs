@@ -8,11 +8,11 @@ public class ShadowOrGlow : MonoBehaviour
   public Texture shadowTexture = default(Texture);
   public Texture GlowTexture = default(Texture);
   public bool state = false;
-  public virtual new void Update()
+  public virtual void Update()
   {
     if (state) renderer.material.SetTexture("_MainTex", GlowTexture); else renderer.material.SetTexture("_MainTex", shadowTexture);
   }
-  public virtual new void OnMouseEnter()
+  public virtual void OnMouseEnter()
   {
     state = true;
   }

@@ -8,7 +8,7 @@ public class ShowScore : MonoBehaviour
 {
   public bool show;
   private float timer = default(float);
-  public virtual new void Update()
+  public virtual void Update()
   {
     guiTexture.enabled = show;
     if (show)

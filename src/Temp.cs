@@ -12,7 +12,7 @@ public class Temp : MonoBehaviour
   /// The object grows from zero to full size at 0.15, which takes 0.15 seconds. The timer stops
   /// counting at 5.
   /// </summary>
-  public virtual new void Update()
+  public virtual void Update()
   {
     int currentState = state;
     if (currentState == 0) renderer.material.SetTexture("_MainTex", defaultTexture); else if (currentState == 1) renderer.material.SetTexture("_MainTex", FirstClickTexture);
@@ -21,7 +21,7 @@ public class Temp : MonoBehaviour
     transform.localScale = new Vector3(size, size, size);
     if (!((timer >= 5))) timer += UnityEngine.Time.deltaTime;
   }
-  public virtual new void OnMouseDown()
+  public virtual void OnMouseDown()
   {
     // Clicking replaces this object with the Buttons prefab and destroys it at the end of the
     // frame.

@@ -20,14 +20,14 @@ public class TowerGUI : MonoBehaviour
   public bool canHaveAirForce;
   public string towersName = string.Empty;
   public GameObject gunObject;
-  public virtual new void Start()
+  public virtual void Start()
   {
     // Looked up by exact scene name. If any of these is missing, the first Update throws.
     sellButton = GameObject.Find("GUI Sell");
     upgradeButton = GameObject.Find("GUI Upgrade");
     airForceButton = GameObject.Find("GUI airForce");
   }
-  public virtual new void Update()
+  public virtual void Update()
   {
     // Runs every frame while the hero is near, so TowerInfotimer and the button timers keep
     // resetting and the panels stay visible.
@@ -79,7 +79,7 @@ public class TowerGUI : MonoBehaviour
   /// Air support is offered only to a tower with no air attack yet that is at upgrade level exactly
   /// 3.
   /// </summary>
-  public virtual new bool CanGetAirForce()
+  public virtual bool CanGetAirForce()
   {
     bool result = false;
     if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(gameObject.GetComponent("Damage"), "airAttackLevel"), 0)) result = true; else {return false;}
@@ -89,7 +89,7 @@ public class TowerGUI : MonoBehaviour
   /// <summary>
   /// True when the hero is strictly closer than 3 units.
   /// </summary>
-  public virtual new bool GetClosed()
+  public virtual bool GetClosed()
   {
     return ((Vector3.Distance(GameState.HeroObject.transform.position, transform.position) >= 3f ? 0 : 1)) != 0;
   }
@@ -97,7 +97,7 @@ public class TowerGUI : MonoBehaviour
   /// Maps the prefab clone name to a display name and also writes that tower type's power and rate
   /// into GameState. Any other name returns null and leaves power and rate unchanged.
   /// </summary>
-  public virtual new string GetTowersName(GameObject @object)
+  public virtual string GetTowersName(GameObject @object)
   {
     if (@object)
     {

@@ -11,14 +11,14 @@ public class TowerUpgrade : MonoBehaviour
   public GameObject BlevelObject;
   public GameObject ClevelObject;
   public GameObject DlevelObject;
-  public virtual new void Update()
+  public virtual void Update()
   {
     ShowUpgradeEffect(AlevelObject, 0);
     ShowUpgradeEffect(BlevelObject, 1);
     ShowUpgradeEffect(ClevelObject, 2);
     ShowUpgradeEffect(DlevelObject, 3);
   }
-  public virtual new void ShowUpgradeEffect(GameObject levelObject, int when)
+  public virtual void ShowUpgradeEffect(GameObject levelObject, int when)
   {
     // A null slot is skipped, which allows towers with fewer than four markers.
     if (levelObject)

@@ -7,19 +7,19 @@ using UnityEngine;
 /// </summary>
 public class TowersInfo : MonoBehaviour
 {
-  public virtual new void Update()
+  public virtual void Update()
   {
     if (GameState.TowerInfoHide) Comment(); else ShowInfo();
     if (!(GameState.TowerInfoHide)) GameState.TowerInfotimer += UnityEngine.Time.deltaTime;
     if (!((GameState.TowerInfotimer <= 0.1f))) GameState.TowerInfoHide = true;
   }
-  public virtual new void ShowInfo()
+  public virtual void ShowInfo()
   {
     // Values are scaled by level L: power times (L+1), range plus 5L, rate minus L. For example,
     // power 4 at L 2 shows 12.
     guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(GameState.CurrentTowerName, "  -  Level: "), (object)GameState.CurrentTowerLevel), "\nMax Health: "), (object)GameState.CurrentTowerMaxHealth), " - "), "Power: "), (object)checked(GameState.CurrentTowerPower * (GameState.CurrentTowerLevel + 1))), "\n"), "Range: "), (object)(GameState.CurrentTowerRange + checked(GameState.CurrentTowerLevel * 5))), " - "), "Speed: "), (object)checked(GameState.CurrentTowerRate - GameState.CurrentTowerLevel * 1));
   }
-  public virtual new void Comment()
+  public virtual void Comment()
   {
     guiText.text = "Close to a tower\nto view details";
   }

@@ -10,13 +10,13 @@ public class Vehicles : MonoBehaviour
   public float CurSpeed = default(float);
   public float ClosestDistance = default(float);
   public float range = 10;
-  public virtual new void Start()
+  public virtual void Start()
   {
     // An object named "Tank" checks distance to towers. Every other object checks distance to
     // other vehicles.
     if (gameObject.name == "Tank") Mode = 1;
   }
-  public virtual new void FixedUpdate()
+  public virtual void FixedUpdate()
   {
     FindClosestEnemy();
     float newX = transform.position.x + CurSpeed * UnityEngine.Time.deltaTime;
@@ -26,7 +26,7 @@ public class Vehicles : MonoBehaviour
     // The new speed takes effect on the next step, because this step has already moved.
     if (!((ClosestDistance >= range))) CurSpeed = 0; else CurSpeed = speed;
   }
-  public virtual new GameObject FindClosestEnemy()
+  public virtual GameObject FindClosestEnemy()
   {
     GameObject[] targets = null;
     int mode = Mode;

@@ -9,7 +9,7 @@ public class Water : MonoBehaviour
   public float waveX = default(float);
   public int speed = 5;
   public int dir = default(int);
-  public virtual new void Update()
+  public virtual void Update()
   {
     // Any dir other than 0 or 1 keeps x fixed at waveX.
     int direction = dir;

@@ -19,7 +19,7 @@ public class WaveSpawner : MonoBehaviour
   public Transform PawnEffectObj = default(Transform);
   public bool startNextWave = false;
   public int WCounter = 11;
-  public virtual new void Update()
+  public virtual void Update()
   {
     // canPawn runs first, so the spawn timer keeps advancing even after the counter reaches zero.
     if (canPawn() && WCounter > 0)
@@ -39,7 +39,7 @@ public class WaveSpawner : MonoBehaviour
   /// kind 0 is an empty slot and spawns nothing. Kinds 1 to 6 pick a prefab. Any masterWay other
   /// than 0 or 1 leaves cave null.
   /// </summary>
-  public virtual new void SetEnemyKind(int kind)
+  public virtual void SetEnemyKind(int kind)
   {
     Transform cave = default(Transform);
     int way = GameState.masterWay;
@@ -83,7 +83,7 @@ public class WaveSpawner : MonoBehaviour
   /// Adds this frame's time on every call and returns true once it passes PawnPriud. The timer then
   /// resets to zero, so any time beyond the period is dropped.
   /// </summary>
-  public virtual new bool canPawn()
+  public virtual bool canPawn()
   {
     PawnTime += UnityEngine.Time.deltaTime;
     bool ready;
@@ -98,7 +98,7 @@ public class WaveSpawner : MonoBehaviour
   /// <summary>
   /// The wave timer lives in GameState and advances only while this method is being called.
   /// </summary>
-  public virtual new void doNextWave()
+  public virtual void doNextWave()
   {
     GameObject plusWave = default(GameObject);
     plusWave = UnityEngine.GameObject.Find("Gui Plus Wave");

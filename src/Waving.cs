@@ -9,7 +9,7 @@ public class Waving : MonoBehaviour
   public float maxim = 1;
   public float wave = default(float);
   public float speed = 0.1f;
-  public virtual new void Start()
+  public virtual void Start()
   {
     // This applies the starting size before the first frame. With the default wave of 0, the
     // object starts at zero scale.
@@ -24,7 +24,7 @@ public class Waving : MonoBehaviour
     scale.x = size;
     transform.localScale = scale;
   }
-  public virtual new void Update()
+  public virtual void Update()
   {
     if (dire)
     {
