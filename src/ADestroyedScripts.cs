@@ -192,13 +192,13 @@ animation.CrossFade("walk");
 		foreach (GameObject go in towers)
 		{
 			Vector3 diff = go.transform.position - pos;
-			float targpos= diff.sqrMagnitude;
+			float sqrDistance= diff.sqrMagnitude;
 			
 			// Compares squared distances, which avoids square roots and keeps the same ordering.
-			if (targpos < distance)
+			if (sqrDistance < distance)
 			{
 				closest = go;
-				distance= targpos;
+				distance= sqrDistance;
 			}
 		}
 		

@@ -52,10 +52,8 @@ public class AwardGui : MonoBehaviour
 		if(mode==0)
 		{
 			// The panel starts hidden below the view at y = -1.5.
-			float yAmount = -1.5f;
-			
 			Vector3 position = transform.position;
-			position.y = yAmount;
+			position.y = -1.5f;
 			transform.position = position;
 		} 
 }
@@ -142,10 +140,8 @@ public class AwardGui : MonoBehaviour
 		if(GameState.showAward==true)
 		{
 			// The panel eases up from where it is toward 0.14, FadeSmooth times the gap a second.
-			float yAmount = Mathf.Lerp(transform.position.y, 0.14f, Time.deltaTime*FadeSmooth);
-			
 			Vector3 position = transform.position;
-			position.y = yAmount;
+			position.y = Mathf.Lerp(position.y, 0.14f, Time.deltaTime*FadeSmooth);
 			transform.position = position;
 			
 			// The plus effects trigger only while y is inside the narrow band 0.1 to 0.13.
@@ -159,10 +155,8 @@ public class AwardGui : MonoBehaviour
 		}
 		else
 		{
-			float yAmount = -1.5f;
-			
 			Vector3 position = transform.position;
-			position.y = yAmount;
+			position.y = -1.5f;
 			transform.position = position;
 		}
 

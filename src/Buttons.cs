@@ -17,7 +17,6 @@ public Texture FirstClickTexture;
 	// Update is called once per frame
 	
 public void Update (){
-	bool a=true;
 	switch(kind)
 	{
 	case 0:
@@ -37,7 +36,7 @@ public void Update (){
 
 	}
 
-	if(notEnoughMoney==a)
+	if(notEnoughMoney)
 	{
 		 renderer.material.SetTexture("_MainTex",FirstClickTexture);
 	

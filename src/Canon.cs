@@ -60,12 +60,12 @@ public class Canon : MonoBehaviour {
 		foreach (GameObject go in towers)
 		{
 			Vector3 diff = go.transform.position - pos;
-			float targpos= diff.sqrMagnitude;
+			float sqrDistance= diff.sqrMagnitude;
 			
-			if (targpos < distance)
+			if (sqrDistance < distance)
 			{
 				closest = go;
-				distance= targpos;
+				distance= sqrDistance;
 			}
 		}
 		

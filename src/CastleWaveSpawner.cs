@@ -447,7 +447,7 @@ public class CastleWaveSpawner : MonoBehaviour
 		{
 			// GUIText positions are in viewport space, so (0.5, 1) places the text at the top
 			// centre of the screen.
-			object textObject = UnityEngine.Object.Instantiate(GuiTextPrefab, new Vector3(0.5f, 1, 0), Quaternion.identity) as object;
+			object textObject = UnityEngine.Object.Instantiate(GuiTextPrefab, new Vector3(0.5f, 1, 0), Quaternion.identity);
 			RuntimeServices.SetProperty(UnityRuntimeServices.GetProperty(textObject, "guiText"), "text", levelComment);
 			// Writes guiText back through the late-bound runtime, so a change made through a
 			// value-type copy would not be lost.

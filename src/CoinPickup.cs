@@ -12,12 +12,12 @@ public class CoinPickup : MonoBehaviour {
 		// The coin is collected once the hero is within 2 units. Destroy only takes effect at the
 		// end of the frame, so the rest of this block still runs.
 		GuiPlusScore = GameObject.Find("Gui Plus Coin");
-		if ((Vector3.Distance(transform.position, GameState.HeroObject.transform.transform.position) < 2)) {
+		if ((Vector3.Distance(transform.position, GameState.HeroObject.transform.position) < 2)) {
 			UnityEngine.Object.Destroy(gameObject);
 			GameState.Coins += 1;
 			RuntimeServices.SetProperty(GuiPlusScore.GetComponent(typeof(ShowScore)), "show", true);
-			var Sounds = UnityEngine.Object.Instantiate(this.Sounder, transform.position, Quaternion.identity);
-			var Effect = UnityEngine.Object.Instantiate(this.ExplodeDimond, transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.Sounder, transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.ExplodeDimond, transform.position, Quaternion.identity);
 		}
 	}
 

@@ -60,14 +60,14 @@ public class Damage : MonoBehaviour {
 	
 	public void Update () {
 		
-		HealthBarGui uii=null;
+		HealthBarGui healthBar=null;
 		if(UIObject)
 		{
 			
-		 uii=(HealthBarGui)UIObject.GetComponent(typeof(HealthBarGui));
-			uii.Text=""+Health;
-			uii.Health=Health;
-			uii.MaxHealth=MaxHealth;
+		 healthBar=(HealthBarGui)UIObject.GetComponent(typeof(HealthBarGui));
+			healthBar.Text=""+Health;
+			healthBar.Health=Health;
+			healthBar.MaxHealth=MaxHealth;
 		}
 		    if(Mode==2)
             {
@@ -91,10 +91,9 @@ public class Damage : MonoBehaviour {
 		Destroy(gameObject);
                     ExplodeEffect();
 		Vector3 Pos=new Vector3(transform.position.x, 0.5f, transform.position.z);
-		Quaternion roter = Quaternion.identity;
                              Instantiate(PawnerObject,
                             Pos,
-                            roter);
+                            Quaternion.identity);
 		break;
 		case 0:
 		Destroy(gameObject);
@@ -146,23 +145,23 @@ public class Damage : MonoBehaviour {
                                      // Five gems stack at heights 2, 1.4, 1.5, 1.6 and 1.7 above
                                      // the death spot.
                                      var position1 = new Vector3(transform.position.x, 2, transform.position.z);
-                                var Bullet1 = (Transform)Instantiate(Dimond,
+                                Instantiate(Dimond,
                                 position1,
                                 Quaternion.identity);
                           var position2 = new Vector3(transform.position.x,1.4f, transform.position.z);
-                                var Bullet2 = (Transform)Instantiate(Dimond,
+                                Instantiate(Dimond,
                                 position2,
                                 Quaternion.identity);
                           var position3 = new Vector3(transform.position.x, 1.5f, transform.position.z);
-                                var Bullet3 = (Transform)Instantiate(Dimond,
+                                Instantiate(Dimond,
                                 position3,
                                 Quaternion.identity);
                           var position4= new Vector3(transform.position.x, 1.6f, transform.position.z);
-                                var Bullet4 = (Transform)Instantiate(Dimond,
+                                Instantiate(Dimond,
                                 position4,
                                 Quaternion.identity);
                          var position5 = new Vector3(transform.position.x, 1.7f, transform.position.z);
-                                var Bullet5 = (Transform)Instantiate(Dimond,
+                                Instantiate(Dimond,
                                 position5,
                                 Quaternion.identity);
                                 }
@@ -238,15 +237,15 @@ public class Damage : MonoBehaviour {
 			FixingEffect.transform.position=pos1;
 		// Repair ticks once fixTimer passes 1, so fix speed 10 gives a tick every 0.1 seconds.
 		fixTimer+=Time.deltaTime*GameState.FixSpeed;
-		int xxx=0;
+		int mechanicBonus=0;
 				if(GameState.ItemMechanic>0)
-				xxx=10;
+				mechanicBonus=10;
 		if(fixTimer>1)
 		{
 		fixTimer=0;
 		// Each tick adds 1 plus hero level, plus 10 with a mechanic item; the result is capped at
 		// max health.
-		FindClosestTower().GetComponent<Damage>().Health=FindClosestTower().GetComponent<Damage>().Health+1+GameState.HeroLevel+xxx;
+		FindClosestTower().GetComponent<Damage>().Health=FindClosestTower().GetComponent<Damage>().Health+1+GameState.HeroLevel+mechanicBonus;
 	if(FindClosestTower().GetComponent<Damage>().Health>FindClosestTower().GetComponent<Damage>().MaxHealth)
 		FindClosestTower().GetComponent<Damage>().Health=FindClosestTower().GetComponent<Damage>().MaxHealth;
 
@@ -325,7 +324,7 @@ public class Damage : MonoBehaviour {
                         Quaternion.identity);
                                 Instantiate(DeathBodyObject,
 				transform.position,
-                         new Quaternion(transform.rotation.x,transform.rotation.y,transform.rotation.z,transform.rotation.w));
+                         transform.rotation);
 	}
 	public void OnCollisionEnter( Collision collision) {
 		 

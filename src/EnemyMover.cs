@@ -125,9 +125,9 @@ public class EnemyMover : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, (Time.deltaTime * Rspeed));
 		// The enemy is pinned at height 0.5 so physics cannot lift it off or sink it below the
 		// path.
-		var BB = transform.position;
-		BB.y = 0.5F;
-		transform.position = BB;
+		var position = transform.position;
+		position.y = 0.5F;
+		transform.position = position;
 	}
 
 	/// <summary>
@@ -215,21 +215,21 @@ public class EnemyMover : MonoBehaviour {
 	}
 
 	public virtual void HitPlayer() {
-		var BBB = UnityEngine.Object.Instantiate(this.BloodObject, this.BloodPose.position, Quaternion.identity);
+		UnityEngine.Object.Instantiate(this.BloodObject, this.BloodPose.position, Quaternion.identity);
 		// Hero damage is melee power minus armour, clamped at 0. For example, 10 power against 15
 		// armour deals nothing.
-		var CCCa = GameState.GhulMeleePower - GameState.ItemArmor;
-		if (!(CCCa >= 0)) {
-			CCCa = 0;
+		var heroDamage = GameState.GhulMeleePower - GameState.ItemArmor;
+		if (!(heroDamage >= 0)) {
+			heroDamage = 0;
 		}
-		RuntimeServices.SetProperty(GameState.HeroObject.GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(GameState.HeroObject.GetComponent("Damage"), "Health"), CCCa));
+		RuntimeServices.SetProperty(GameState.HeroObject.GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(GameState.HeroObject.GetComponent("Damage"), "Health"), heroDamage));
 		RuntimeServices.SetProperty(GuiPlusBlood.GetComponent(typeof(ShowScore)), "show", true);
 	}
 
 	public virtual void HitTower() {
 		// Towers take a flat 150 per hit, whatever their armour.
-		var Armor = 150F;
-		RuntimeServices.SetProperty(this.FindClosestTower().GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(this.FindClosestTower().GetComponent("Damage"), "Health"), Armor));
+		var towerDamage = 150F;
+		RuntimeServices.SetProperty(this.FindClosestTower().GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(this.FindClosestTower().GetComponent("Damage"), "Health"), towerDamage));
 	}
 
 	public virtual bool CanFightMelee() {
@@ -311,26 +311,17 @@ public class EnemyMover : MonoBehaviour {
 			this.HeatSync.renderer.enabled = false;
 			this.HeatTimer = 0;
 		}
-		var Value = (this.HeatTimer * 3);
-		var scaleZ = this.HeatSync.transform.localScale;
-		scaleZ.z = Value;
-		this.HeatSync.transform.localScale = scaleZ;
-		var scaleY = this.HeatSync.transform.localScale;
-		scaleY.y = Value;
-		this.HeatSync.transform.localScale = scaleY;
-		var scaleX = this.HeatSync.transform.localScale;
-		scaleX.x = Value;
-		this.HeatSync.transform.localScale = scaleX;
+		var heatScale = (this.HeatTimer * 3);
+		this.HeatSync.transform.localScale = new Vector3(heatScale, heatScale, heatScale);
 		if ((this.HeatTimer > 2.9F)) {
-			var CCCa2 = GameState.EnemyMeleePower - GameState.ItemArmor;
-			if (!(CCCa2 >= 0)) {
-				CCCa2 = 0;
+			var heroDamage = GameState.EnemyMeleePower - GameState.ItemArmor;
+			if (!(heroDamage >= 0)) {
+				heroDamage = 0;
 			}
-			RuntimeServices.SetProperty(GameState.HeroObject.GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(GameState.HeroObject.GetComponent("Damage"), "Health"), CCCa2));
-			Vector3 AAAB = new Vector3(GameState.HeroObject.transform.position.x, 2.5F, GameState.HeroObject.transform.position.z);
-			Vector3 BBBB = new Vector3(GameState.HeroObject.transform.position.x, 2.5F, GameState.HeroObject.transform.position.z);
-			var Value2 = UnityEngine.Object.Instantiate(this.BloodElectricObject, BBBB, Quaternion.identity);
-			var Value4 = UnityEngine.Object.Instantiate(this.BloodObject, AAAB, Quaternion.identity);
+			RuntimeServices.SetProperty(GameState.HeroObject.GetComponent("Damage"), "Health", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(GameState.HeroObject.GetComponent("Damage"), "Health"), heroDamage));
+			Vector3 bloodPosition = new Vector3(GameState.HeroObject.transform.position.x, 2.5F, GameState.HeroObject.transform.position.z);
+			UnityEngine.Object.Instantiate(this.BloodElectricObject, bloodPosition, Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.BloodObject, bloodPosition, Quaternion.identity);
 			RuntimeServices.SetProperty(this.GuiPlusBlood.GetComponent(typeof(ShowScore)), "show", true);
 			this.HeatTimer = 0;
 		}
@@ -344,17 +335,16 @@ public class EnemyMover : MonoBehaviour {
 		gos = GameObject.FindGameObjectsWithTag("towerBase");
 		var distance = Mathf.Infinity;
 		var position = transform.position;
-		GameObject ua;
+		GameObject tower;
 		Vector3 diff;
 		float curDistance;
 		GameObject closest = null;
-		var towers = gos;
-		for (var index = 0; (index < towers.Length); index+=1) {
-			ua = towers[index];
-			diff = ua.transform.position-position;
+		for (var index = 0; (index < gos.Length); index+=1) {
+			tower = gos[index];
+			diff = tower.transform.position-position;
 			curDistance = diff.sqrMagnitude;
 			if (!(curDistance >= distance)) {
-				closest = ua;
+				closest = tower;
 				distance = curDistance;
 			}
 		}

@@ -8,12 +8,9 @@ public class Eye : MonoBehaviour {
 	public int see;
 
 	public virtual void Update() {
-		var fwd = transform.TransformDirection(Vector3.forward);
-		var center = new Vector3();
-		center = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 		// The check is true whenever any collider overlaps the sphere, including the owner's own
 		// collider if it reaches that far.
-		if (Physics.CheckSphere(center, distance)) {
+		if (Physics.CheckSphere(transform.position, distance)) {
 			this.renderer.material.color = Color.red;
 			this.see = 1;
 		}

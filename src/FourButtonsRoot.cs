@@ -16,7 +16,7 @@ public class FourButtonsRoot : MonoBehaviour {
 		// After 2 seconds this object replaces itself with CreateObject at the same pose.
 		if ((this.timer > 2)) {
 			UnityEngine.Object.Destroy(this.gameObject);
-			var Copy = UnityEngine.Object.Instantiate(this.CreateObject, this.transform.position, this.transform.rotation);
+			UnityEngine.Object.Instantiate(this.CreateObject, this.transform.position, this.transform.rotation);
 		}
 	}
 

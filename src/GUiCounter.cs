@@ -14,10 +14,9 @@ public class GUiCounter : MonoBehaviour {
 	public virtual void Update() {
 		// The label rises 4 units per second and is removed after 0.7 seconds, so it travels about
 		// 2.8 units.
-		var y = (transform.position.y + (Time.deltaTime * 4));
-		var y2 = transform.position;
-		y2.y = y;
-		transform.position = y2;
+		var position = transform.position;
+		position.y += Time.deltaTime * 4;
+		transform.position = position;
 		this.timer += Time.deltaTime;
 		if ((this.timer > 0.7F)) {
 			UnityEngine.Object.Destroy(gameObject);

@@ -41,24 +41,24 @@ public int NextLevel=20;
 		// Runs first so castle life, wave timers, prices and hero score start from fixed values on
 		// every level load.
 		ResetRootVariables();
-		GameObject dummyObject=null;
-		dummyObject = heroObject;
+		GameObject heroPrefab=null;
+		heroPrefab = heroObject;
 		// A zero speed is treated as unset and given a default of 3.5; any other stored value is
 		// kept.
 		if(GameState.HeroMovementSpeed==0)GameState.HeroMovementSpeed=3.5f;
 
 		if(GameState.CurrentSelectedHero==1){
 
-			dummyObject =heroObject;
+			heroPrefab =heroObject;
 			
 		}
 		else if(GameState.CurrentSelectedHero==2){
 
-			dummyObject = heroObjectFox;
+			heroPrefab = heroObjectFox;
 		}
 
 		// Any hero id other than 1 or 2 falls back to heroObject, chosen above.
-		GameState.HeroObject =(GameObject)Instantiate(dummyObject,new Vector3(0,0,0),Quaternion.identity);
+		GameState.HeroObject =(GameObject)Instantiate(heroPrefab,new Vector3(0,0,0),Quaternion.identity);
 
 	}
 	
@@ -81,8 +81,8 @@ public int NextLevel=20;
 
 
 		// Integer division: castle life 20 gives a bar width of -2, and life below 10 gives 0.
-		int num2 = GameState.CastelLife/10;
-		CastelBar.guiTexture.pixelInset=new Rect(-78,39,-num2,12);
+		int barWidth = GameState.CastelLife/10;
+		CastelBar.guiTexture.pixelInset=new Rect(-78,39,-barWidth,12);
 		
 
 		// The coin backing is resized by digit count. The checks run from widest to narrowest, so
@@ -227,11 +227,11 @@ public int NextLevel=20;
 		{
 			if(GameState.Score >tempScore)
 			{
-			float coinsDefrences=GameState.Score-tempScore;
+			float scoreGained=GameState.Score-tempScore;
 			
 			tempScore=(int)GameState.Score;
 			
-			GameState.HeroScore=(int)(GameState.HeroScore+coinsDefrences);
+			GameState.HeroScore=(int)(GameState.HeroScore+scoreGained);
 			}
 		}
 		if(!GameState.HeroIsAlive)	//New hero
@@ -293,8 +293,8 @@ public int NextLevel=20;
 
 		ExpUI.guiTexture.pixelInset=new Rect(77,32,ExpBar,3);
 		//---------
-		GameState.HeroGunPower=5+(int)(GameState.HeroLevel*1);
-		GameState.HeroMeleePower=3+(int)(GameState.HeroLevel*1);
+		GameState.HeroGunPower=5+GameState.HeroLevel;
+		GameState.HeroMeleePower=3+GameState.HeroLevel;
 		GameState.FixSpeed =5+(GameState.HeroLevel * (1.5f));
 		
 		//------------------------------------------------
@@ -316,7 +316,7 @@ public int NextLevel=20;
 		GameState.RocketPowerTower=20;
 		GameState.MagicPowerTower=25;
 		GameState.LaserPowerTower=30;
-		GameState.BulletPowerEnemy=(int) 4;
+		GameState.BulletPowerEnemy=4;
 
 		GameState.BulletTriggerTime=15;
 		GameState.RocketTriggerTime=50;

@@ -8,17 +8,15 @@ public class GameOverCharacter : MonoBehaviour {
 
 	public virtual void Update() {
 		if ((GameState.CurrentSelectedHero == this.thischaracter)) {
-			var Zeiga = 0;
-			var BB = this.transform.position;
+			var position = this.transform.position;
 			// The selected hero is placed at z 0 and the others are moved to z -700, out of view.
-			BB.z = Zeiga;
-			this.transform.position = BB;
+			position.z = 0;
+			this.transform.position = position;
 		}
 		else {
-			var Zeigaa = -700;
-			var BBB = this.transform.position;
-			BBB.z = Zeigaa;
-			this.transform.position = BBB;
+			var position = this.transform.position;
+			position.z = -700;
+			this.transform.position = position;
 		}
 	}
 

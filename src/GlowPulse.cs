@@ -36,16 +36,14 @@ public class GlowPulse : MonoBehaviour{
 			if(times < glowtime/2+extra){
 				guiText.fontSize = 1;
 				if(mode == 0){
-					float w = 100;
 					var pos  = this.transform.position;
-					pos.x =  w ;
+					pos.x =  100 ;
 					this.transform.position = pos ;
 				}
 			}else{
 				if(mode == 0){
-					float w = .5f;
 					var pos  = this.transform.position;
-					pos.x =  w ;
+					pos.x =  .5f ;
 					this.transform.position = pos ;
 				}
 			}

@@ -10,16 +10,14 @@ public class Grow : MonoBehaviour {
 		// a third of a second.
 		maximum = 0;
 		currentPose = -1;
-		float w = -1;
 		var pos  = this.transform.position;
-		pos.y =  w ;
+		pos.y =  -1 ;
 		this.transform.position = pos ;
 	}
 
 	public virtual void Update (){
-		float w = currentPose;
 		var pos  = this.transform.position;
-		pos.y =  w ;
+		pos.y =  currentPose ;
 		this.transform.position = pos ;
 		currentPose += Time.deltaTime * 3;
 		if(currentPose <= maximum){
@@ -27,14 +25,12 @@ public class Grow : MonoBehaviour {
 		}else{
 			currentPose = maximum;
 		}
-		float q;
 		// rotation.y is a quaternion component within -1..1, so this test never stops the turn.
 		if(transform.rotation.y >= 180){
 
 		}else{
-			q = this.transform.rotation.y + Time.deltaTime * 5;
 			var rot  = this.transform.rotation;
-			rot.y =  q ;
+			rot.y += Time.deltaTime * 5;
 			this.transform.rotation = rot ;			
 		}
 	}

@@ -9,9 +9,8 @@ public class GuiTextSlider : MonoBehaviour
   public int level = 0;
   public virtual void Start()
   {
-    int startY = 90;
     Vector2 offset = guiText.pixelOffset;
-    offset.y = startY;
+    offset.y = 90;
     guiText.pixelOffset = offset;
     guiText.enabled = false;
   }
@@ -28,17 +27,15 @@ public class GuiTextSlider : MonoBehaviour
     {
       if (!((guiText.pixelOffset.y >= 96)))
       {
-        float newY = guiText.pixelOffset.y + 1;
         Vector2 offset = guiText.pixelOffset;
-        offset.y = newY;
+        offset.y += 1;
         guiText.pixelOffset = offset;
       }
     }
     else
     {
-      int startY = 90;
       Vector2 offset = guiText.pixelOffset;
-      offset.y = startY;
+      offset.y = 90;
       guiText.pixelOffset = offset;
     }
   }

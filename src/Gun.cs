@@ -60,8 +60,8 @@ public class Gun : MonoBehaviour{
 		    // gunTimer grows 50 per second, so TriggerTimer is in fiftieths of a second; 100 means
 		    // one shot every 2 s.
 		    if(gunTimer > TriggerTimer){
-		        Quaternion rot = new Quaternion(transform.rotation.x,transform.rotation.y,transform.rotation.z,transform.rotation.w);
-		        Object fire = Instantiate(firePreFabs,transform.position,Quaternion.identity);
+		        Quaternion rot = transform.rotation;
+		        Instantiate(firePreFabs,transform.position,Quaternion.identity);
 
 		        switch (bulletKind){
 		        	case 0:

@@ -7,10 +7,9 @@ public class HeroAnimator : MonoBehaviour {
 	public float FightAnimationSpeed=2;
     
     public void Start() {
-		var layerIndex = 1;
 			// Fight on layer 1 plays over the layer -1 idle and run loops; it runs once at boosted
 			// speed.
-			animation["Fight"].layer=layerIndex;
+			animation["Fight"].layer=1;
 		AnimationState attackState = animation["Fight"];
 		attackState.speed = attackState.speed * FightAnimationSpeed;
 		attackState.wrapMode = WrapMode.Once;

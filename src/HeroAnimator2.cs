@@ -57,15 +57,14 @@ public class HeroAnimator2 : MonoBehaviour{
     public virtual void ChangeForLevels (){
         // HeroLevel / 5 is integer division if HeroLevel is an int, so speed steps up only every 5
         // levels; level 7 gives 1.0+1=2.0.
-        float speedk = 1.0f + (GameState.HeroLevel / 5);
-        float speedk1 = 1.0f + (GameState.HeroLevel / 5);
-        float speedk2 = 1.0f + (GameState.HeroLevel / 4);
+        float speed = 1.0f + (GameState.HeroLevel / 5);
+        float meleeSpeed = 1.0f + (GameState.HeroLevel / 4);
 
-        animation["Run"].speed = speedk;
+        animation["Run"].speed = speed;
         // Melee plays twice as fast as punch at the same level.
-        animation["Melee"].speed = speedk2 * 2;
-        animation["punch"].speed = speedk2;
-        animation[FightAnimeName].speed = speedk1;
+        animation["Melee"].speed = meleeSpeed * 2;
+        animation["punch"].speed = meleeSpeed;
+        animation[FightAnimeName].speed = speed;
     }
 
     public virtual void FireIt () {

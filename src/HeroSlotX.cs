@@ -11,23 +11,23 @@ public class HeroSlotX : MonoBehaviour {
     }
     public void Update()
     {
-        var xx=0.0f;
+        var x=0.0f;
         // Hero 1 goes to minimum, hero 2 to maximum, none to the centre; any other value also
         // centres.
         switch (GameState.CurrentSelectedHero)
         {
             case 0:
-                xx = 0.0f;
+                x = 0.0f;
             break;
              case 1:
-            xx = minimum;
+            x = minimum;
             break;
              case 2:
-            xx = maximum;
+            x = maximum;
             break;
         }
         var pos = transform.position;
-        pos.x = xx;
+        pos.x = x;
         transform.position = pos;
     }
 }

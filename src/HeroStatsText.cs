@@ -4,42 +4,42 @@ using UnityEngine;
 public class HeroStatsText : MonoBehaviour{
     public int kind;
     public virtual void Update (){
-        float b1;
-        b1 = 0 ;
+        float powerBonus;
+        powerBonus = 0 ;
         // Madness is checked last, so it wins over armor for power; for gun the order is reversed
         // and armor wins.
         if(GameState.ItemArmor > 0){
-            b1 = 30;
+            powerBonus = 30;
         }
         if(GameState.ItemMadness > 0){
-            b1 = 80;
+            powerBonus = 80;
         }
 
-        float b2 = 0;
+        float gunBonus = 0;
         if(GameState.ItemMadness > 0){
-            b2 = 40;
+            gunBonus = 40;
         }
         if(GameState.ItemArmor > 0){
-            b2 = 70;
+            gunBonus = 70;
         }        
 
-        float b3;
-        b3 = 0 ;
+        float speedBonus;
+        speedBonus = 0 ;
         if(GameState.ItemSpeed > 0){
-            b3 = 2;
+            speedBonus = 2;
         }        
 
         // Speed line adds hero level and a flat 2 with the speed item.
-        float v3 = GameState.HeroMovementSpeed + GameState.HeroLevel + b3;
+        float speed = GameState.HeroMovementSpeed + GameState.HeroLevel + speedBonus;
         switch(kind){
             case 0:
-            guiText.text = "Power: " + (GameState.HeroMeleePower + b1);
+            guiText.text = "Power: " + (GameState.HeroMeleePower + powerBonus);
             break;
             case 1:
-            guiText.text = "Gun:      " + (GameState.HeroGunPower + b2);
+            guiText.text = "Gun:      " + (GameState.HeroGunPower + gunBonus);
             break;
             case 2:
-            guiText.text = "Speed:  " + v3;
+            guiText.text = "Speed:  " + speed;
             break;
         }
     }

@@ -151,11 +151,11 @@ public class Hmomement : UnityEngine.MonoBehaviour
 						// something else sets it to true.
 						if(GameState.fireIt){
 								((Damage)GameState.ShootTarget.GetComponent(typeof(Damage))).Health -= (int)(GameState.HeroGunPower + madnessPower);
-								UnityEngine.Transform ShootingStar = (UnityEngine.Transform)UnityEngine.Object.Instantiate(ExplodeBadaneh , new UnityEngine.Vector3(GameState.ShootTarget.transform.position.x,GameState.ShootTarget.transform.position.y + 1.5f,GameState.ShootTarget.transform.position.z), UnityEngine.Quaternion.identity);
+								UnityEngine.Object.Instantiate(ExplodeBadaneh , new UnityEngine.Vector3(GameState.ShootTarget.transform.position.x,GameState.ShootTarget.transform.position.y + 1.5f,GameState.ShootTarget.transform.position.z), UnityEngine.Quaternion.identity);
 								//check for Score
 								if(((Damage)GameState.ShootTarget.GetComponent(typeof(Damage))).Health <= 0){GameState.Score +=1;}
-								UnityEngine.Transform tempFire = (UnityEngine.Transform)UnityEngine.Object.Instantiate(firePreFabs, gunOfHero.transform.position, gunOfHero.rotation);
-								UnityEngine.Transform tempSounf = (UnityEngine.Transform)UnityEngine.Object.Instantiate(soundPreFabs, gunOfHero.transform.position, gunOfHero.rotation);
+								UnityEngine.Object.Instantiate(firePreFabs, gunOfHero.transform.position, gunOfHero.rotation);
+								UnityEngine.Object.Instantiate(soundPreFabs, gunOfHero.transform.position, gunOfHero.rotation);
 								GameState.fireIt = false;
 						}
 						
@@ -266,11 +266,11 @@ public class Hmomement : UnityEngine.MonoBehaviour
 	//Speed from hero level and speed item
  public void ChngeForLevels ()
 	{
-			float Level =0;
-			if(GameState.ItemSpeed > 0){Level =2.0f;}
+			float speedBonus =0;
+			if(GameState.ItemSpeed > 0){speedBonus =2.0f;}
 			// Example: movement speed 3 at level 2 with the speed item gives 3 + 2 + 2 = 7 units
 			// per second.
-			speed = GameState.HeroMovementSpeed + GameState.HeroLevel + Level;
+			speed = GameState.HeroMovementSpeed + GameState.HeroLevel + speedBonus;
 	}
 
 	
@@ -307,9 +307,9 @@ public class Hmomement : UnityEngine.MonoBehaviour
 				
 				UnityEngine.Vector3 sphereOrigin = new UnityEngine.Vector3(enemy.transform.position.x,enemy.transform.position.y + 1.5f,enemy.transform.position.z);
 				if(((Damage)enemy.GetComponent(typeof(Damage))).Health > 0){
-				UnityEngine.Transform ShootingStar = (UnityEngine.Transform)UnityEngine.Object.Instantiate(ExplodeMelee , sphereOrigin, UnityEngine.Quaternion.identity);
+				UnityEngine.Object.Instantiate(ExplodeMelee , sphereOrigin, UnityEngine.Quaternion.identity);
 				}else{
-				UnityEngine.Transform ExpStar = (UnityEngine.Transform)UnityEngine.Object.Instantiate(ExplodeCritical , sphereOrigin, UnityEngine.Quaternion.identity);
+				UnityEngine.Object.Instantiate(ExplodeCritical , sphereOrigin, UnityEngine.Quaternion.identity);
 				GameState.Score +=1;
 				}
 				LookAtEnemy(enemy);

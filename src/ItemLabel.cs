@@ -7,26 +7,21 @@ public class ItemLabel : MonoBehaviour {
 	public int kind;
 
 	public virtual void Update() {
-		float Value = 0;
 		switch (kind) {
 			case 0:
-				Value = GameState.ItemMadness;
-				ChangeText(Value);
+				ChangeText(GameState.ItemMadness);
 				break;
 			
 			case 1:
-				Value = GameState.ItemArmor;
-				ChangeText(Value);
+				ChangeText(GameState.ItemArmor);
 				break;
 			
 			case 2:
-				Value = GameState.ItemMechanic;
-				ChangeText(Value);
+				ChangeText(GameState.ItemMechanic);
 				break;
 			
 			case 3:
-				Value = GameState.ItemSpeed;
-				ChangeText(Value);
+				ChangeText(GameState.ItemSpeed);
 				break;
 			
 			case 4:

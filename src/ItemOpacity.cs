@@ -7,39 +7,34 @@ public class ItemOpacity : MonoBehaviour {
 	public int kind;
 
 	public virtual void Update() {
-		float Value = 0;
 		switch (kind) {
 			case 0:
-				Value = GameState.ItemMadness;
-				ChangeOpacity(Value);
+				ChangeOpacity(GameState.ItemMadness);
 				break;
 			
 			case 1:
-				Value = GameState.ItemArmor;
-				ChangeOpacity(Value);
+				ChangeOpacity(GameState.ItemArmor);
 				break;
 			
 			case 2:
-				Value = GameState.ItemMechanic;
-				ChangeOpacity(Value);
+				ChangeOpacity(GameState.ItemMechanic);
 				break;
 			
 			case 3:
-				Value = GameState.ItemSpeed;
-				ChangeOpacity(Value);
+				ChangeOpacity(GameState.ItemSpeed);
 				break;
 		}
 	}
 
 	public virtual void ChangeOpacity(float num) {
-		var Colors = new Color(0.5F, 0.5F, 0.5F, 1);
-		var Colors2 = new Color(0.5F, 0.5F, 0.5F, 0.2F);
+		var shown = new Color(0.5F, 0.5F, 0.5F, 1);
+		var dimmed = new Color(0.5F, 0.5F, 0.5F, 0.2F);
 		// A positive value shows the icon at full opacity; 0 or less dims it to 0.2 alpha.
 		if (!(num <= 0)) {
-			this.guiTexture.color = Colors;
+			this.guiTexture.color = shown;
 		}
 		else {
-			this.guiTexture.color = Colors2;
+			this.guiTexture.color = dimmed;
 		}
 	}
 

@@ -86,9 +86,9 @@ public class ItemPawner : UnityEngine.MonoBehaviour
 				PawnTimer =0;
 				// The item appears at height 6 above the station.
 				UnityEngine.Vector3 sphereOrigin = new UnityEngine.Vector3(transform.position.x,6,transform.position.z);
-				UnityEngine.GameObject itemPawning  = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Item, sphereOrigin, UnityEngine.Quaternion.identity);
+				UnityEngine.Object.Instantiate(Item, sphereOrigin, UnityEngine.Quaternion.identity);
 				//Effect
-				UnityEngine.Transform itemEffect  = (UnityEngine.Transform)UnityEngine.Object.Instantiate(Effect, transform.position, UnityEngine.Quaternion.identity);
+				UnityEngine.Object.Instantiate(Effect, transform.position, UnityEngine.Quaternion.identity);
 			}
 	}
 	

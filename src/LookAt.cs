@@ -13,60 +13,59 @@ public class LookAt : MonoBehaviour
     void Update()
     {
         transform.LookAt(target);
-        // xxx refers to the same transform, so each true branch writes back the component LookAt
-        // produced. Only the false branches change the rotation.
-        Transform xxx = transform;
+        // Each true branch writes back the component LookAt produced. Only the false branches
+        // change the rotation.
         float newXRotation;
-        Quaternion newAngle;
+        Quaternion newXAngle;
         float newYRotation;
-        Quaternion yyy;
+        Quaternion newYAngle;
         float newZRotation;	
-        Quaternion zzz;
+        Quaternion newZAngle;
        if(Xtester)
         {
-            newXRotation = xxx.rotation.x;
-            newAngle = transform.rotation;
-            newAngle.x = newXRotation;
-            transform.rotation = newAngle;
+            newXRotation = transform.rotation.x;
+            newXAngle = transform.rotation;
+            newXAngle.x = newXRotation;
+            transform.rotation = newXAngle;
         }
         else
         {
             // This sets the quaternion's x component to 0. It does not zero the rotation around
             // the x axis in degrees.
             newXRotation = 0;
-            newAngle = transform.rotation;
-            newAngle.x = newXRotation;
-            transform.rotation = newAngle;
+            newXAngle = transform.rotation;
+            newXAngle.x = newXRotation;
+            transform.rotation = newXAngle;
         }
 
         if(Ytester)
         {
-            newYRotation = xxx.rotation.y;
-            yyy = transform.rotation;
-            yyy.y = newYRotation;
-            transform.rotation = yyy;
+            newYRotation = transform.rotation.y;
+            newYAngle = transform.rotation;
+            newYAngle.y = newYRotation;
+            transform.rotation = newYAngle;
         }
         else
         {
             newYRotation = 0;
-            yyy = transform.rotation;
-            yyy.y  = newYRotation;
-            transform.rotation = yyy;
+            newYAngle = transform.rotation;
+            newYAngle.y  = newYRotation;
+            transform.rotation = newYAngle;
         }
 
         if(Ztester)
         {
-            newZRotation = xxx.rotation.z;
-            zzz = transform.rotation;
-            zzz.z = newZRotation;
-            transform.rotation = zzz;
+            newZRotation = transform.rotation.z;
+            newZAngle = transform.rotation;
+            newZAngle.z = newZRotation;
+            transform.rotation = newZAngle;
         }
         else
         {
             newZRotation = 0;
-            zzz = transform.rotation;
-            zzz.z = newZRotation;
-            transform.rotation = zzz;
+            newZAngle = transform.rotation;
+            newZAngle.z = newZRotation;
+            transform.rotation = newZAngle;
         }
 
     }

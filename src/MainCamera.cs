@@ -67,10 +67,9 @@ public class MainCamera : MonoBehaviour
             // Places the camera distance units behind the target along the damped yaw. plusAngle,
             // -90 by default, rotates that offset by a quarter turn.
             transform.position = transform.position - currentRotation * Vector3.forward * distance;
-            float temp = currentHeight;
-            Vector3 tempVector = transform.position;
-            tempVector.y = temp;
-           transform.position = tempVector;
+            Vector3 position = transform.position;
+            position.y = currentHeight;
+           transform.position = position;
 		  
 			// Always look at the target
             transform.LookAt(target);
@@ -84,7 +83,7 @@ public class MainCamera : MonoBehaviour
             {
                 audio.Play();
                 // The level-up prefab always spawns at the world origin.
-                Transform text = (Transform)Instantiate(LevelUpPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+                Instantiate(LevelUpPrefab, new Vector3(0, 0, 0), Quaternion.identity);
             }
             HeroLevelStorer = GameState.HeroLevel;
         }

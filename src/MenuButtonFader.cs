@@ -26,10 +26,9 @@ public class MenuButtonFader : MonoBehaviour {
 	public virtual void Update() {
 		// Each frame alpha eases toward the target by deltaTime × FadeSmooth. At 60 fps with a
 		// FadeSmooth of 3, it closes about 5% of the gap per frame.
-		var value = Mathf.Lerp(this.guiTexture.color.a, OpacityMode, Time.deltaTime * FadeSmooth);
-		var Rect = this.guiTexture.color;
-		Rect.a = value;
-		this.guiTexture.color = Rect;
+		var color = this.guiTexture.color;
+		color.a = Mathf.Lerp(color.a, OpacityMode, Time.deltaTime * FadeSmooth);
+		this.guiTexture.color = color;
 		if (Input.GetKey("escape")) {
 			Application.Quit();
 		}

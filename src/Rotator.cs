@@ -42,15 +42,6 @@ public class Rotator : MonoBehaviour
       wave -= Wspeed * UnityEngine.Time.deltaTime;
       if (!((wave >= minim))) dire = true;
     }
-    float size = wave;
-    Vector3 scale = transform.localScale;
-    scale.z = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.y = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.x = size;
-    transform.localScale = scale;
+    transform.localScale = new Vector3(wave, wave, wave);
   }
 }

@@ -16,39 +16,12 @@ public class ScaleOscillator : MonoBehaviour{
 	/// Starts at zero scale so the object pops in from nothing.
 	/// </summary>
 	public virtual void Start (){
-		float w = 0;
-		Vector3 v = this.transform.localScale;
-		v.x = w ;
-		this.transform.localScale = v ;
-		w = 0;
-		v = this.transform.localScale;
-		v.y = w ;
-		this.transform.localScale = v ;
-		w = 0;
-		v = this.transform.localScale;
-		v.z = w ; 
-		this.transform.localScale = v ;
+		this.transform.localScale = Vector3.zero ;
 	}
 
 	public virtual void Update (){
 		// Width and depth get FatOffset added; height does not, so FatOffset fattens the shape.
-		float w = currentScale/100 + FatOffset;
-
-		Vector3 v = this.transform.localScale;
-		v.x = w  ;
-		this.transform.localScale = v ;
-
-		w = currentScale/100;
-
-		v = this.transform.localScale;
-		v.y = w  ;
-		this.transform.localScale = v ;
-
-		w = currentScale/100 + FatOffset;
-
-		v = this.transform.localScale;
-		v.z = w  ;
-		this.transform.localScale = v ;
+		this.transform.localScale = new Vector3(currentScale/100 + FatOffset, currentScale/100, currentScale/100 + FatOffset) ;
 
 		if(mode == 0){
 			ScaleAmount += Time.deltaTime * 200;

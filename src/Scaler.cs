@@ -15,7 +15,6 @@ public class Scaler : UnityEngine.MonoBehaviour
 			// Shrinks 0.5 units per second, so the starting 0.2 reaches zero in about 0.4 seconds.
 			CurrentScale -= UnityEngine.Time.deltaTime * 0.5f;
 		}
-        float about_to_be_scaled = CurrentScale;
-        transform.localScale = new UnityEngine.Vector3(about_to_be_scaled, about_to_be_scaled, about_to_be_scaled);
+        transform.localScale = new UnityEngine.Vector3(CurrentScale, CurrentScale, CurrentScale);
 	}
 }

@@ -14,8 +14,7 @@ public class Temp : MonoBehaviour
   /// </summary>
   public virtual void Update()
   {
-    int currentState = state;
-    if (currentState == 0) renderer.material.SetTexture("_MainTex", defaultTexture); else if (currentState == 1) renderer.material.SetTexture("_MainTex", FirstClickTexture);
+    if (state == 0) renderer.material.SetTexture("_MainTex", defaultTexture); else if (state == 1) renderer.material.SetTexture("_MainTex", FirstClickTexture);
     float size = timer;
     if (!((size <= 0.15f))) size = 0.15f;
     transform.localScale = new Vector3(size, size, size);

@@ -44,7 +44,7 @@ public class TowerGUI : MonoBehaviour
       // marks them as costs to sellScript.
       Boo.Lang.Runtime.RuntimeServices.SetProperty(sellButton.GetComponent("sellScript"), "sellPrice", towerValue);
       Boo.Lang.Runtime.RuntimeServices.SetProperty(sellButton.GetComponent("sellScript"), "hide", false);
-      Boo.Lang.Runtime.RuntimeServices.SetProperty(sellButton.GetComponent("sellScript"), "timer", (float)(0));
+      Boo.Lang.Runtime.RuntimeServices.SetProperty(sellButton.GetComponent("sellScript"), "timer", 0f);
       sellButton.guiTexture.enabled = true;
       sellButton.guiText.enabled = true;
       // upgradeTimer is never reset here, so the 1-second delay applies only once, counted from
@@ -56,7 +56,7 @@ public class TowerGUI : MonoBehaviour
           GameState.selectedTower = gameObject;
           Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeButton.GetComponent("sellScript"), "sellPrice", -upgradeValue);
           Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeButton.GetComponent("sellScript"), "hide", false);
-          Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeButton.GetComponent("sellScript"), "timer", (float)(0));
+          Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeButton.GetComponent("sellScript"), "timer", 0f);
           upgradeButton.guiTexture.enabled = true;
           upgradeButton.guiText.enabled = true;
         }
@@ -65,7 +65,7 @@ public class TowerGUI : MonoBehaviour
           GameState.selectedTower = gameObject;
           Boo.Lang.Runtime.RuntimeServices.SetProperty(airForceButton.GetComponent("sellScript"), "sellPrice", -airForceValue);
           Boo.Lang.Runtime.RuntimeServices.SetProperty(airForceButton.GetComponent("sellScript"), "hide", false);
-          Boo.Lang.Runtime.RuntimeServices.SetProperty(airForceButton.GetComponent("sellScript"), "timer", (float)(0));
+          Boo.Lang.Runtime.RuntimeServices.SetProperty(airForceButton.GetComponent("sellScript"), "timer", 0f);
           airForceButton.guiTexture.enabled = true;
           airForceButton.guiText.enabled = true;
         }
@@ -91,7 +91,7 @@ public class TowerGUI : MonoBehaviour
   /// </summary>
   public virtual bool GetClosed()
   {
-    return ((Vector3.Distance(GameState.HeroObject.transform.position, transform.position) >= 3f ? 0 : 1)) != 0;
+    return !(Vector3.Distance(GameState.HeroObject.transform.position, transform.position) >= 3f);
   }
   /// <summary>
   /// Maps the prefab clone name to a display name and also writes that tower type's power and rate

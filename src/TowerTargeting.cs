@@ -94,22 +94,19 @@ public class TowerTargeting : MonoBehaviour {
 	//--
 	//--------------------------
 
-	float num4 = 0;
-	
 	     // Zeroing raw quaternion x and z without normalizing approximates a yaw-only turn.
-	     Quaternion quaternionz= this.transform.rotation;
-			quaternionz.x=num4;
-			this.transform.rotation =quaternionz;
+	     Quaternion noXRotation= this.transform.rotation;
+			noXRotation.x=0;
+			this.transform.rotation =noXRotation;
 	//---
 
 	//No Z rotation---
 	//--
 	//----------------
 
-	float num5=0;
-	         Quaternion quaternionx= this.transform.rotation;
-			quaternionx.z=num5;
-			this.transform.rotation=quaternionx;
+	         Quaternion noZRotation= this.transform.rotation;
+			noZRotation.z=0;
+			this.transform.rotation=noZRotation;
 
 	   }
 	//for store updates upgradesLvl
@@ -146,20 +143,20 @@ public class TowerTargeting : MonoBehaviour {
 	//look at Closest Target with specific height
  public void LookAtClosest (int kind, float headHeight)
  {
-	GameObject set=null;
+	GameObject closest=null;
 	
 	if(kind==0)
 	{
-		set=ClosestVehicle();
+		closest=ClosestVehicle();
 	}
 	if(kind==1)
 	{
-		set=ClosestBird();
+		closest=ClosestBird();
 	}
 	
-	if(set!=null)
+	if(closest!=null)
 	{
-		LookAtTarget=new Vector3(set.transform.position.x,headHeight,set.transform.position.z);
+		LookAtTarget=new Vector3(closest.transform.position.x,headHeight,closest.transform.position.z);
 	}
 
 
@@ -177,12 +174,12 @@ public GameObject ClosestBird () {
 	foreach (GameObject go in targets)
 	{
 		Vector3 diff = go.transform.position - pos;
-		float targpos= diff.sqrMagnitude;
+		float sqrDistance= diff.sqrMagnitude;
 		
-		if (targpos < distance)
+		if (sqrDistance < distance)
 		{
 			closest = go;
-			distance= targpos;
+			distance= sqrDistance;
 		}
 	}
 	
@@ -203,12 +200,12 @@ public GameObject ClosestVehicle () {
 	foreach (GameObject go in targets)
 	{
 		Vector3 diff = go.transform.position - pos;
-		float targpos= diff.sqrMagnitude;
+		float sqrDistance= diff.sqrMagnitude;
 		
-		if (targpos < distance)
+		if (sqrDistance < distance)
 		{
 			closest = go;
-			distance= targpos;
+			distance= sqrDistance;
 		}
 	}
 	

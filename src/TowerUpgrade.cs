@@ -25,16 +25,14 @@ public class TowerUpgrade : MonoBehaviour
     {
       if (level > when)
       {
-        float shownY = 2.3f;
         Vector3 position = levelObject.transform.position;
-        position.y = shownY;
+        position.y = 2.3f;
         levelObject.transform.position = position;
       }
       else
       {
-        int hiddenY = 5000;
         Vector3 position = levelObject.transform.position;
-        position.y = hiddenY;
+        position.y = 5000;
         levelObject.transform.position = position;
       }
     }

@@ -19,9 +19,8 @@ public class Vehicles : MonoBehaviour
   public virtual void FixedUpdate()
   {
     FindClosestEnemy();
-    float newX = transform.position.x + CurSpeed * UnityEngine.Time.deltaTime;
     Vector3 position = transform.position;
-    position.x = newX;
+    position.x += CurSpeed * UnityEngine.Time.deltaTime;
     transform.position = position;
     // The new speed takes effect on the next step, because this step has already moved.
     if (!((ClosestDistance >= range))) CurSpeed = 0; else CurSpeed = speed;
@@ -29,9 +28,8 @@ public class Vehicles : MonoBehaviour
   public virtual GameObject FindClosestEnemy()
   {
     GameObject[] targets = null;
-    int mode = Mode;
     // Any Mode other than 0 or 1 leaves targets null, and the loop then throws.
-    if (mode == 0) targets = GameObject.FindGameObjectsWithTag("vehicle"); else if (mode == 1) targets = GameObject.FindGameObjectsWithTag("tower");
+    if (Mode == 0) targets = GameObject.FindGameObjectsWithTag("vehicle"); else if (Mode == 1) targets = GameObject.FindGameObjectsWithTag("tower");
     float closestSqrDistance = float.PositiveInfinity;
     Vector3 position = transform.position;
     GameObject closest = default(GameObject);

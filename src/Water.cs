@@ -12,20 +12,18 @@ public class Water : MonoBehaviour
   public virtual void Update()
   {
     // Any dir other than 0 or 1 keeps x fixed at waveX.
-    int direction = dir;
-    if (direction == 0)
+    if (dir == 0)
     {
       waveX += UnityEngine.Time.deltaTime * speed;
       if (!((waveX <= 68.04f))) waveX = -68.04f;
     }
-    else if (direction == 1)
+    else if (dir == 1)
     {
       waveX -= UnityEngine.Time.deltaTime * speed;
       if (!((waveX >= -68.04f))) waveX = 68.04f;
     }
-    float newX = waveX;
     Vector3 position = transform.position;
-    position.x = newX;
+    position.x = waveX;
     transform.position = position;
   }
 }

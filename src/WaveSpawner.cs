@@ -28,10 +28,9 @@ public class WaveSpawner : MonoBehaviour
       // Once the tenth slot is spawned, doNextWave is called every frame until the wave timer runs
       // out.
       if (WCounter == 0) startNextWave = true;
-      int counter = WCounter;
       // Slots run from EnemyA at counter 10 down to EnemyJ at counter 1. The starting value of 11
       // makes the first decrement land on slot 10.
-      if (counter == 1) SetEnemyKind(GameState.EnemyJ); else if (counter == 2) SetEnemyKind(GameState.EnemyI); else if (counter == 3) SetEnemyKind(GameState.EnemyH); else if (counter == 4) SetEnemyKind(GameState.EnemyG); else if (counter == 5) SetEnemyKind(GameState.EnemyF); else if (counter == 6) SetEnemyKind(GameState.EnemyE); else if (counter == 7) SetEnemyKind(GameState.EnemyD); else if (counter == 8) SetEnemyKind(GameState.EnemyC); else if (counter == 9) SetEnemyKind(GameState.EnemyB); else if (counter == 10) SetEnemyKind(GameState.EnemyA);
+      if (WCounter == 1) SetEnemyKind(GameState.EnemyJ); else if (WCounter == 2) SetEnemyKind(GameState.EnemyI); else if (WCounter == 3) SetEnemyKind(GameState.EnemyH); else if (WCounter == 4) SetEnemyKind(GameState.EnemyG); else if (WCounter == 5) SetEnemyKind(GameState.EnemyF); else if (WCounter == 6) SetEnemyKind(GameState.EnemyE); else if (WCounter == 7) SetEnemyKind(GameState.EnemyD); else if (WCounter == 8) SetEnemyKind(GameState.EnemyC); else if (WCounter == 9) SetEnemyKind(GameState.EnemyB); else if (WCounter == 10) SetEnemyKind(GameState.EnemyA);
     }
     if (startNextWave) doNextWave();
   }
@@ -42,8 +41,7 @@ public class WaveSpawner : MonoBehaviour
   public virtual void SetEnemyKind(int kind)
   {
     Transform cave = default(Transform);
-    int way = GameState.masterWay;
-    if (way == 0) cave = PawnCaveA; else if (way == 1) cave = PawnCaveB;
+    if (GameState.masterWay == 0) cave = PawnCaveA; else if (GameState.masterWay == 1) cave = PawnCaveB;
     // The spawn effect is also created for kinds above 6, even though no enemy prefab matches
     // them.
     if (kind > 0) UnityEngine.Object.Instantiate(PawnEffectObj, cave.transform.position, cave.transform.rotation);

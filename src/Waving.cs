@@ -13,16 +13,7 @@ public class Waving : MonoBehaviour
   {
     // This applies the starting size before the first frame. With the default wave of 0, the
     // object starts at zero scale.
-    float size = wave;
-    Vector3 scale = transform.localScale;
-    scale.z = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.y = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.x = size;
-    transform.localScale = scale;
+    transform.localScale = new Vector3(wave, wave, wave);
   }
   public virtual void Update()
   {
@@ -38,15 +29,6 @@ public class Waving : MonoBehaviour
       // object.
       if (!((wave >= 0))) dire = true;
     }
-    float size = wave;
-    Vector3 scale = transform.localScale;
-    scale.z = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.y = size;
-    transform.localScale = scale;
-    scale = transform.localScale;
-    scale.x = size;
-    transform.localScale = scale;
+    transform.localScale = new Vector3(wave, wave, wave);
   }
 }

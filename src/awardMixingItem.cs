@@ -112,11 +112,11 @@ public class awardMixingItem : UnityEngine.MonoBehaviour
         // alone.
         if (this.mode == 0)
         {
-            ((UnityEngine.Component)this).guiText.text = this.texts;
+            guiText.text = this.texts;
         }
         if (this.mode == 1)
         {
-            ((UnityEngine.Component)this).guiText.text = "Power + Gun + Speed";
+            guiText.text = "Power + Gun + Speed";
         }
     }
 }

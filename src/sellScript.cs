@@ -27,8 +27,8 @@ public class sellScript : UnityEngine.MonoBehaviour
     {
         // May find nothing; every later use of GuiPlusCoin checks it first.
         GuiPlusCoin = UnityEngine.GameObject.Find("Gui Plus Coin");
-        ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled =(bool) false;
-        ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiText).enabled =(bool) false;
+        guiTexture.enabled = false;
+        guiText.enabled = false;
     }
     public virtual void Update()
     {
@@ -41,7 +41,7 @@ public class sellScript : UnityEngine.MonoBehaviour
         {
             sign = string.Empty;
         }
-        ((UnityEngine.Component)this).guiText.text = (string)Boo.Lang.Runtime.RuntimeServices.op_Addition(sign, sellPrice);
+        guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(sign, sellPrice);
         if (!hide)
         {
             timer += UnityEngine.Time.deltaTime;
@@ -51,8 +51,8 @@ public class sellScript : UnityEngine.MonoBehaviour
         if (timer > 0.1f)
         {
             hide = true;
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled =(bool) false;
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiText).enabled =(bool) false;
+            guiTexture.enabled = false;
+            guiText.enabled = false;
         }
         if (!hide)
         {
@@ -74,10 +74,10 @@ public class sellScript : UnityEngine.MonoBehaviour
     {
         // A destroyed tower compares as false through the UnityEngine.Object conversion, so a sold
         // tower also hides the button.
-        if (!((UnityEngine.Object) GameState.selectedTower))
+        if (!GameState.selectedTower)
         {
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled =(bool) false;
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiText).enabled =(bool) false;
+            guiTexture.enabled = false;
+            guiText.enabled = false;
         }
         else
         {
@@ -97,42 +97,42 @@ public class sellScript : UnityEngine.MonoBehaviour
     }
     public virtual void AirForceTower()
     {
-        if (!((UnityEngine.Object) GameState.selectedTower)) {
+        if (!GameState.selectedTower) {
             return;
         }
         // TowerGUI and Damage are set by name through the Boo runtime; their properties must exist
         // on the tower under these exact names.
         Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("TowerGUI"), "upgradeTimer", 0f);
         Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "airAttackLevel", 1);
-        GameState.Coins = (int) (GameState.Coins + sellPrice);
-        if ((bool)(UnityEngine.Object)GuiPlusCoin)
+        GameState.Coins += sellPrice;
+        if (GuiPlusCoin)
         {
             Boo.Lang.Runtime.RuntimeServices.SetProperty(GuiPlusCoin.GetComponent(typeof(ShowScore)), "show", true);
         }
-        object sound = (UnityEngine.Object) UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
-        object effect = (UnityEngine.Object) UnityEngine.Object.Instantiate(UpgradeEffect, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(UpgradeEffect, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
     }
     public virtual void UpgradeTower()
     {
-        if (!((UnityEngine.Object) GameState.selectedTower))
+        if (!GameState.selectedTower)
         {
             return;
         }
         Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("TowerGUI"), "upgradeTimer", 0f);
         // Level is read back after the increment, so the first upgrade adds 1 × 50 = 50 health and
         // the second 2 × 50 = 100.
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel", (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", (UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel")), 1)));
-        object level = (UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel"));
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel"), 1));
+        object level = UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "upgradeLevel");
         // Health and MaxHealth rise by the same amount, so current damage taken carries over.
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "Health", (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", (UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "Health")), (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", level, (int) 50)))));
-        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "MaxHealth", (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", (UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "MaxHealth")), (Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", level, (int) 50)))));
-        GameState.Coins = (int) (GameState.Coins + sellPrice);
-        if ((bool)(UnityEngine.Object)GuiPlusCoin)
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "Health", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "Health"), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", level, 50)));
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(GameState.selectedTower.GetComponent("Damage"), "MaxHealth", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityScript.Lang.UnityRuntimeServices.GetProperty(GameState.selectedTower.GetComponent("Damage"), "MaxHealth"), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", level, 50)));
+        GameState.Coins += sellPrice;
+        if (GuiPlusCoin)
         {
             Boo.Lang.Runtime.RuntimeServices.SetProperty(GuiPlusCoin.GetComponent(typeof(ShowScore)), "show", true);
         }
-        object sound = (UnityEngine.Object) UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
-        object effect = (UnityEngine.Object) UnityEngine.Object.Instantiate(UpgradeEffect, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Object.Instantiate(UpgradeEffect, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
     }
     /// <summary>
     /// Unlike the other actions this one does not check selectedTower itself; the callers check it
@@ -140,22 +140,15 @@ public class sellScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void SellTower()
     {
-        GameState.Coins = (int) (GameState.Coins + sellPrice);
-        if ((bool)(UnityEngine.Object)GuiPlusCoin)
+        GameState.Coins += sellPrice;
+        if (GuiPlusCoin)
         {
             Boo.Lang.Runtime.RuntimeServices.SetProperty(GuiPlusCoin.GetComponent(typeof(ShowScore)), "show", true);
         }
-        object sound = (UnityEngine.Object) UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
-        float posX = (float) GameState.selectedTower.transform.position.x;
+        UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Vector3 towerPosition = GameState.selectedTower.transform.position;
         // The spawner is placed at a fixed height of 0.5 under the tower's x and z.
-        float posY = (float) 0.5f;
-        UnityEngine.Vector3 spawnPosition;
-        UnityEngine.Quaternion spawnRotation;
-        object pawner;
-        UnityEngine.Vector3 towerPosition = (UnityEngine.Vector3) GameState.selectedTower.transform.position;
-        spawnPosition = new UnityEngine.Vector3(posX, posY, towerPosition.z);
-        spawnRotation = UnityEngine.Quaternion.identity;
-        pawner = (UnityEngine.Object) UnityEngine.Object.Instantiate(PawnerObject, spawnPosition, spawnRotation);
+        UnityEngine.Object.Instantiate(PawnerObject, new UnityEngine.Vector3(towerPosition.x, 0.5f, towerPosition.z), UnityEngine.Quaternion.identity);
         // Destroy takes effect at the end of the frame, so selectedTower still reads as set until
         // then.
         UnityEngine.Object.Destroy(GameState.selectedTower);
@@ -165,10 +158,10 @@ public class sellScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Presskey()
     {
-        if (!((UnityEngine.Object) GameState.selectedTower))
+        if (!GameState.selectedTower)
         {
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiTexture).enabled =(bool) false;
-            ((UnityEngine.Behaviour)((UnityEngine.Component)this).guiText).enabled =(bool) false;
+            guiTexture.enabled = false;
+            guiText.enabled = false;
         }
         else
         {
