@@ -10,9 +10,9 @@ public class WaveManager : MonoBehaviour
     /// These kind codes are what SetEnemy returns and what gets stored in the EnemyA to EnemyJ
     /// slots. Changing a value changes which enemy every wave spawns.
     /// </summary>
-    private const int Vehicle = 0;
+    private const int Empty = 0;
     private const int Soldier = 1;
-    private const int Sniper = 2;
+    private const int Ghul = 2;
     private const int Doctor = 3;
     private const int Zombie = 4;
     private const int Ufo = 5;
@@ -49,16 +49,16 @@ public class WaveManager : MonoBehaviour
                 // masterWay switches between route 0 and route 1 from wave to wave. Wave 17 is the
                 // exception: it keeps route 0 after wave 16.
                 GameState.masterWay = 0;
-                // The first wave uses only Soldier and Vehicle, seven Soldiers and three Vehicles,
-                // so the opening hint only has to cover basic fighting.
+                // The first wave has seven Soldiers and three empty slots, so the opening hint only
+                // has to cover basic fighting.
                 GameState.EnemyA = SetEnemy(Soldier);
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
                 GameState.EnemyD = SetEnemy(Soldier);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
                 GameState.EnemyG = SetEnemy(Soldier);
-                GameState.EnemyH = SetEnemy(Vehicle);
+                GameState.EnemyH = SetEnemy(Empty);
                 GameState.EnemyI = SetEnemy(Soldier);
                 GameState.EnemyJ = SetEnemy(Soldier);
                 TextEffect("Avoid Enemies to reaches\nthe Castle Gate\nYou Can Shoot Or Punch them to Kill");
@@ -68,13 +68,13 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyA = SetEnemy(Soldier);
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
                 GameState.EnemyG = SetEnemy(Soldier);
                 GameState.EnemyH = SetEnemy(Soldier);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 // The text says enemies now come from several ways; it belongs with the switch to
                 // masterWay 1.
                 TextEffect("They comes from different ways\ntry to create some Towers to defense the ways");
@@ -87,41 +87,41 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyD = SetEnemy(Soldier);
                 GameState.EnemyE = SetEnemy(Soldier);
                 GameState.EnemyF = SetEnemy(Soldier);
-                GameState.EnemyG = SetEnemy(Vehicle);
-                GameState.EnemyH = SetEnemy(Vehicle);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyG = SetEnemy(Empty);
+                GameState.EnemyH = SetEnemy(Empty);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("Each kind of towers have different power, range and rate");
                 break;
             case 3:
                 GameState.masterWay = 1;
                 // Spiders first appear here. The hint below says towers do not stop them, so this
-                // wave uses route 1 with three Spiders among Vehicles.
+                // wave uses route 1 with three Spiders and seven empty slots.
                 GameState.EnemyA = SetEnemy(Spider);
                 GameState.EnemyB = SetEnemy(Spider);
-                GameState.EnemyC = SetEnemy(Vehicle);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
-                GameState.EnemyG = SetEnemy(Vehicle);
+                GameState.EnemyC = SetEnemy(Empty);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
+                GameState.EnemyG = SetEnemy(Empty);
                 GameState.EnemyH = SetEnemy(Spider);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("Spiders!\nthey can cross the towers without captures\nand you have to kill them\nwith your punches");
                 break;
             case 4:
                 GameState.masterWay = 0;
-                // Snipers first appear in this wave, which has two of them.
-                GameState.EnemyA = SetEnemy(Sniper);
-                GameState.EnemyB = SetEnemy(Vehicle);
-                GameState.EnemyC = SetEnemy(Vehicle);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
-                GameState.EnemyG = SetEnemy(Sniper);
+                // Ghuls first appear in this wave, which has two of them.
+                GameState.EnemyA = SetEnemy(Ghul);
+                GameState.EnemyB = SetEnemy(Empty);
+                GameState.EnemyC = SetEnemy(Empty);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
+                GameState.EnemyG = SetEnemy(Ghul);
                 GameState.EnemyH = SetEnemy(Soldier);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("Use your gun to kill enemies\nwho have stronger Punches!");
                 break;
             case 5:
@@ -129,15 +129,15 @@ public class WaveManager : MonoBehaviour
                 // Doctor is the healing enemy that the hint calls the Magicians. It first appears
                 // here, two of them.
                 GameState.EnemyA = SetEnemy(Doctor);
-                GameState.EnemyB = SetEnemy(Vehicle);
-                GameState.EnemyC = SetEnemy(Vehicle);
-                GameState.EnemyD = SetEnemy(Vehicle);
+                GameState.EnemyB = SetEnemy(Empty);
+                GameState.EnemyC = SetEnemy(Empty);
+                GameState.EnemyD = SetEnemy(Empty);
                 GameState.EnemyE = SetEnemy(Soldier);
                 GameState.EnemyF = SetEnemy(Doctor);
-                GameState.EnemyG = SetEnemy(Vehicle);
-                GameState.EnemyH = SetEnemy(Vehicle);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyG = SetEnemy(Empty);
+                GameState.EnemyH = SetEnemy(Empty);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("The Magicians\nthey healing their allies");
                 break;
             case 6:
@@ -147,26 +147,26 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyC = SetEnemy(Soldier);
                 GameState.EnemyD = SetEnemy(Soldier);
                 GameState.EnemyE = SetEnemy(Soldier);
-                GameState.EnemyF = SetEnemy(Sniper);
+                GameState.EnemyF = SetEnemy(Ghul);
                 GameState.EnemyG = SetEnemy(Doctor);
-                GameState.EnemyH = SetEnemy(Vehicle);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyH = SetEnemy(Empty);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("Grab Gold\nto create better towers");
                 break;
             case 7:
                 GameState.masterWay = 1;
                 // Zombies first appear here. The hint says they go after towers.
                 GameState.EnemyA = SetEnemy(Zombie);
-                GameState.EnemyB = SetEnemy(Vehicle);
-                GameState.EnemyC = SetEnemy(Vehicle);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
+                GameState.EnemyB = SetEnemy(Empty);
+                GameState.EnemyC = SetEnemy(Empty);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
                 GameState.EnemyF = SetEnemy(Soldier);
                 GameState.EnemyG = SetEnemy(Soldier);
                 GameState.EnemyH = SetEnemy(Soldier);
-                GameState.EnemyI = SetEnemy(Vehicle);
-                GameState.EnemyJ = SetEnemy(Vehicle);
+                GameState.EnemyI = SetEnemy(Empty);
+                GameState.EnemyJ = SetEnemy(Empty);
                 TextEffect("Some enemies just wants or destroy the towers\nso you have to kill them with your hands\nbefore the destroy everything");
                 break;
             case 8:
@@ -174,10 +174,10 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyA = SetEnemy(Zombie);
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
-                GameState.EnemyG = SetEnemy(Vehicle);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
+                GameState.EnemyG = SetEnemy(Empty);
                 GameState.EnemyH = SetEnemy(Soldier);
                 GameState.EnemyI = SetEnemy(Soldier);
                 GameState.EnemyJ = SetEnemy(Spider);
@@ -190,10 +190,10 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
                 GameState.EnemyD = SetEnemy(Soldier);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Vehicle);
-                GameState.EnemyG = SetEnemy(Vehicle);
-                GameState.EnemyH = SetEnemy(Vehicle);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Empty);
+                GameState.EnemyG = SetEnemy(Empty);
+                GameState.EnemyH = SetEnemy(Empty);
                 // Ufo enemies first appear here, in the last two slots.
                 GameState.EnemyI = SetEnemy(Ufo);
                 GameState.EnemyJ = SetEnemy(Ufo);
@@ -204,11 +204,11 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyA = SetEnemy(Soldier);
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
-                GameState.EnemyD = SetEnemy(Sniper);
+                GameState.EnemyD = SetEnemy(Ghul);
                 GameState.EnemyE = SetEnemy(Doctor);
                 GameState.EnemyF = SetEnemy(Soldier);
                 GameState.EnemyG = SetEnemy(Soldier);
-                GameState.EnemyH = SetEnemy(Sniper);
+                GameState.EnemyH = SetEnemy(Ghul);
                 GameState.EnemyI = SetEnemy(Soldier);
                 GameState.EnemyJ = SetEnemy(Doctor);
                 TextEffect("If you die, your hero score will be reset\nget more score gives you levels\nlevels shown by stars top of your avatar\nhigher levels gives you powers and speed");
@@ -229,12 +229,12 @@ public class WaveManager : MonoBehaviour
                 break;
             case 14:
                 GameState.masterWay = 0;
-                GameState.EnemyA = SetEnemy(Sniper);
+                GameState.EnemyA = SetEnemy(Ghul);
                 GameState.EnemyB = SetEnemy(Zombie);
-                GameState.EnemyC = SetEnemy(Vehicle);
-                GameState.EnemyD = SetEnemy(Vehicle);
-                GameState.EnemyE = SetEnemy(Vehicle);
-                GameState.EnemyF = SetEnemy(Sniper);
+                GameState.EnemyC = SetEnemy(Empty);
+                GameState.EnemyD = SetEnemy(Empty);
+                GameState.EnemyE = SetEnemy(Empty);
+                GameState.EnemyF = SetEnemy(Ghul);
                 GameState.EnemyG = SetEnemy(Ufo);
                 GameState.EnemyH = SetEnemy(Zombie);
                 GameState.EnemyI = SetEnemy(Spider);
@@ -247,9 +247,9 @@ public class WaveManager : MonoBehaviour
                 GameState.masterWay = 1;
                 GameState.EnemyA = SetEnemy(Spider);
                 GameState.EnemyB = SetEnemy(Spider);
-                GameState.EnemyC = SetEnemy(Sniper);
+                GameState.EnemyC = SetEnemy(Ghul);
                 GameState.EnemyD = SetEnemy(Doctor);
-                GameState.EnemyE = SetEnemy(Sniper);
+                GameState.EnemyE = SetEnemy(Ghul);
                 GameState.EnemyF = SetEnemy(Doctor);
                 GameState.EnemyG = SetEnemy(Ufo);
                 GameState.EnemyH = SetEnemy(Ufo);
@@ -278,8 +278,8 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyA = SetEnemy(Soldier);
                 GameState.EnemyB = SetEnemy(Soldier);
                 GameState.EnemyC = SetEnemy(Soldier);
-                GameState.EnemyD = SetEnemy(Sniper);
-                GameState.EnemyE = SetEnemy(Sniper);
+                GameState.EnemyD = SetEnemy(Ghul);
+                GameState.EnemyE = SetEnemy(Ghul);
                 GameState.EnemyF = SetEnemy(Zombie);
                 GameState.EnemyG = SetEnemy(Doctor);
                 GameState.EnemyH = SetEnemy(Doctor);
@@ -295,8 +295,8 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyE = SetEnemy(Ufo);
                 GameState.EnemyF = SetEnemy(Zombie);
                 GameState.EnemyG = SetEnemy(Doctor);
-                GameState.EnemyH = SetEnemy(Sniper);
-                GameState.EnemyI = SetEnemy(Sniper);
+                GameState.EnemyH = SetEnemy(Ghul);
+                GameState.EnemyI = SetEnemy(Ghul);
                 GameState.EnemyJ = SetEnemy(Spider);
                 break;
             case 19:
@@ -314,13 +314,13 @@ public class WaveManager : MonoBehaviour
                 break;
             case 20:
                 GameState.masterWay = 1;
-                GameState.EnemyA = SetEnemy(Sniper);
+                GameState.EnemyA = SetEnemy(Ghul);
                 GameState.EnemyB = SetEnemy(Spider);
-                GameState.EnemyC = SetEnemy(Sniper);
-                GameState.EnemyD = SetEnemy(Sniper);
+                GameState.EnemyC = SetEnemy(Ghul);
+                GameState.EnemyD = SetEnemy(Ghul);
                 GameState.EnemyE = SetEnemy(Doctor);
                 GameState.EnemyF = SetEnemy(Doctor);
-                GameState.EnemyG = SetEnemy(Sniper);
+                GameState.EnemyG = SetEnemy(Ghul);
                 GameState.EnemyH = SetEnemy(Doctor);
                 GameState.EnemyI = SetEnemy(Spider);
                 GameState.EnemyJ = SetEnemy(Doctor);
@@ -335,8 +335,8 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyF = SetEnemy(Zombie);
                 GameState.EnemyG = SetEnemy(Zombie);
                 GameState.EnemyH = SetEnemy(Zombie);
-                GameState.EnemyI = SetEnemy(Sniper);
-                GameState.EnemyJ = SetEnemy(Sniper);
+                GameState.EnemyI = SetEnemy(Ghul);
+                GameState.EnemyJ = SetEnemy(Ghul);
                 break;
             // Waves 22 and 25 change only the route. The enemy slots keep what the previous
             // matching case, wave 21 or 24, wrote.
@@ -380,10 +380,10 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyD = SetEnemy(Doctor);
                 GameState.EnemyE = SetEnemy(Zombie);
                 GameState.EnemyF = SetEnemy(Zombie);
-                GameState.EnemyG = SetEnemy(Sniper);
-                GameState.EnemyH = SetEnemy(Sniper);
-                GameState.EnemyI = SetEnemy(Sniper);
-                GameState.EnemyJ = SetEnemy(Sniper);
+                GameState.EnemyG = SetEnemy(Ghul);
+                GameState.EnemyH = SetEnemy(Ghul);
+                GameState.EnemyI = SetEnemy(Ghul);
+                GameState.EnemyJ = SetEnemy(Ghul);
                 break;
             case 27:
                 GameState.masterWay = 0;
@@ -403,8 +403,8 @@ public class WaveManager : MonoBehaviour
                 GameState.EnemyA = SetEnemy(Spider);
                 GameState.EnemyB = SetEnemy(Spider);
                 GameState.EnemyC = SetEnemy(Doctor);
-                GameState.EnemyD = SetEnemy(Sniper);
-                GameState.EnemyE = SetEnemy(Sniper);
+                GameState.EnemyD = SetEnemy(Ghul);
+                GameState.EnemyE = SetEnemy(Ghul);
                 GameState.EnemyF = SetEnemy(Doctor);
                 GameState.EnemyG = SetEnemy(Spider);
                 GameState.EnemyH = SetEnemy(Spider);
@@ -452,21 +452,21 @@ public class WaveManager : MonoBehaviour
 
     /// <summary>
     /// Maps a kind code to the same code. Any value that matches no constant returns 0, which is
-    /// Vehicle.
+    /// Empty.
     /// </summary>
     public virtual int SetEnemy(int eKind)
     {
         int resultK = 0;
         switch (eKind)
         {
-            case Vehicle:
-                resultK = Vehicle;
+            case Empty:
+                resultK = Empty;
                 break;
             case Soldier:
                 resultK = Soldier;
                 break;
-            case Sniper:
-                resultK = Sniper;
+            case Ghul:
+                resultK = Ghul;
                 break;
             case Doctor:
                 resultK = Doctor;
