@@ -1,4 +1,4 @@
-// One test a job of shared/jobs.md, played through the example's scenes with the stand-in's input.
+// One test a job of the game, played through the example's scenes with the stand-in's input.
 using System;
 using System.IO;
 using System.Linq;
@@ -15,7 +15,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job01_menu_fades_the_play_button_loads_the_map_select_and_quits_on_escape()
+    public void Menu_fades_the_play_button_loads_the_map_select_and_quits_on_escape()
     {
         TextWriter console = Console.Error, captured = new StringWriter();
         Console.SetError(captured);
@@ -40,7 +40,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job02_map_select_shows_info_and_scores_and_loads_the_hero_select()
+    public void Map_select_shows_info_and_scores_and_loads_the_hero_select()
     {
         ScoreStore.level1Score = 42;
         ScoreStore.level2Score = 0;
@@ -71,7 +71,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job03_hero_select_shows_stats_picks_a_hero_and_plays_the_kept_map()
+    public void Hero_select_shows_stats_picks_a_hero_and_plays_the_kept_map()
     {
         Load(3);
         Do("click Map 3");
@@ -101,7 +101,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job04_a_map_spawns_the_hero_shows_the_hud_pauses_and_leaves_on_escape()
+    public void A_map_spawns_the_hero_shows_the_hud_pauses_and_leaves_on_escape()
     {
         GameState.HeroMovementSpeed = 4.5f;
         Map(4, 2);
@@ -138,7 +138,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job05_waves_spawn_from_the_caves_by_the_table_and_the_map_is_won_at_wave_30()
+    public void Waves_spawn_from_the_caves_by_the_table_and_the_map_is_won_at_wave_30()
     {
         Map(1);
         GameState.CastelLife = 100000;
@@ -172,7 +172,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job06_enemies_walk_the_route_hit_the_hero_and_drain_the_castle()
+    public void Enemies_walk_the_route_hit_the_hero_and_drain_the_castle()
     {
         Map(4);
         Seconds(2.1f);
@@ -199,7 +199,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job07_the_hero_walks_shoots_punches_dies_and_levels_up()
+    public void The_hero_walks_shoots_punches_dies_and_levels_up()
     {
         GameState.HeroMovementSpeed = 3.5f;
         Map(4);
@@ -247,7 +247,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job08_a_kill_pays_by_name_and_drops_gems_that_the_hero_collects()
+    public void A_kill_pays_by_name_and_drops_gems_that_the_hero_collects()
     {
         Map(4);
         var enemy = Spawn(1, "Enemy(Clone)", new Vector3(1.5f, 0.5f, 0));
@@ -265,7 +265,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job09_a_build_spot_opens_four_buttons_and_builds_what_the_coins_cover()
+    public void A_build_spot_opens_four_buttons_and_builds_what_the_coins_cover()
     {
         Map(4);
         var spot = Find("Build Spot");
@@ -293,7 +293,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job10_a_tower_turns_to_the_nearest_enemy_and_its_bullets_hurt_what_they_hit()
+    public void A_tower_turns_to_the_nearest_enemy_and_its_bullets_hurt_what_they_hit()
     {
         Map(4);
         Build("Button Gunner");
@@ -319,7 +319,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job11_near_a_tower_the_panel_sells_upgrades_adds_air_force_and_the_hero_repairs()
+    public void Near_a_tower_the_panel_sells_upgrades_adds_air_force_and_the_hero_repairs()
     {
         Map(4);
         Get<WaveSpawner>("Wave Spawner").enabled = false;
@@ -365,7 +365,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job12_gifts_fall_and_give_their_buffs_and_the_pray_spot_charges_an_item()
+    public void Gifts_fall_and_give_their_buffs_and_the_pray_spot_charges_an_item()
     {
         Map(4, gifts: true);
         GameObject gift = null;
@@ -396,7 +396,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job13_a_choice_after_each_wave_fills_the_inventory_and_three_make_a_mix()
+    public void A_choice_after_each_wave_fills_the_inventory_and_three_make_a_mix()
     {
         Map(4);
         GameState.CastelLife = 100000;
@@ -425,7 +425,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job14_the_score_screen_shows_the_result_keeps_the_score_and_retries()
+    public void The_score_screen_shows_the_result_keeps_the_score_and_retries()
     {
         Map(4, 2);
         GameState.Score = 7;
@@ -453,7 +453,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job15_scene_effects_move_turn_hide_and_remove_their_objects()
+    public void Scene_effects_move_turn_hide_and_remove_their_objects()
     {
         Map(4);
         Assert.Equal(1, Count("Level Text(Clone)"));
@@ -474,7 +474,7 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void Job16_the_older_bots_walk_see_aim_and_animate()
+    public void The_older_bots_walk_see_aim_and_animate()
     {
         Load(0);
         Frames(50);
