@@ -8,9 +8,6 @@ using UnityScript.Lang;
 [Serializable]
 public class GameState : UnityEngine.MonoBehaviour
 {
-    public GameState()
-    {
-    }
     public static bool TotalWaveReset;
     public static int TotalWave;
     public static int heroState;

@@ -8,9 +8,6 @@ using UnityScript.Lang;
 public class SavedScoreTracker : UnityEngine.MonoBehaviour
 {
     public int savedScore;
-    public SavedScoreTracker()
-    {
-    }
     public virtual void Update()
     {
         savedScore =  ScoreStore.level3Score;

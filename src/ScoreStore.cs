@@ -7,9 +7,6 @@ using UnityScript.Lang;
 [Serializable]
 public class ScoreStore : UnityEngine.MonoBehaviour
 {
-    public ScoreStore()
-    {
-    }
     public static int level1Score;
     public static int level2Score;
     public static int level3Score;

@@ -11,9 +11,6 @@ public class award : UnityEngine.MonoBehaviour
     public static int awardStep;
     public UnityEngine.GameObject mixedItemGui;
     public UnityEngine.GameObject mixedItemInfo;
-    public award()
-    {
-    }
     public static UnityScript.Lang.Array inventoryItem = new UnityScript.Lang.Array(new object[] { 0, 0, 0 });
     public virtual void Start()
     {

@@ -7,9 +7,6 @@ using UnityScript.Lang;
 [Serializable]
 public class onetimeTrigger : UnityEngine.MonoBehaviour
 {
-    public onetimeTrigger()
-    {
-    }
     private  bool llamcalled;
     public virtual void Update()
     {

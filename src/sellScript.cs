@@ -20,9 +20,6 @@ public class sellScript : UnityEngine.MonoBehaviour
     public float timer;
     public bool hide;
     public int kind;
-    public sellScript()
-    {
-    }
     public virtual void Start()
     {
         // May find nothing; every later use of GuiPlusCoin checks it first.
