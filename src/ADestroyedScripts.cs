@@ -30,12 +30,9 @@ public GameObject eyeObject;
 		// while loop is set.
 		if(relative.magnitude<1 && (loop || currentWaypoint<MaxWayPoint-1))
 			currentWaypoint=(currentWaypoint+1)%MaxWayPoint;
-		Vector3 velocity=rigidbody.velocity;
-		velocity =(relative).normalized*speed;
-		rigidbody.velocity=velocity;
+		rigidbody.velocity=relative.normalized*speed;
 
-		Quaternion rotation =new Quaternion();
-		rotation=Quaternion.LookRotation(relative);
+		Quaternion rotation=Quaternion.LookRotation(relative);
 		// Time.time grows, so this blend factor reaches 1 after two seconds. From then on the
 		// rotation snaps to the target.
 		this.transform.rotation = Quaternion.Slerp(this.transform.rotation,rotation,Time.time*0.5f);

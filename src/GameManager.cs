@@ -58,7 +58,7 @@ public int NextLevel=20;
 		}
 
 		// Any hero id other than 1 or 2 falls back to heroObject, chosen above.
-		GameState.HeroObject =(GameObject)Instantiate(heroPrefab,new Vector3(0,0,0),Quaternion.identity);
+		GameState.HeroObject =(GameObject)Instantiate(heroPrefab,Vector3.zero,Quaternion.identity);
 
 	}
 	

@@ -83,7 +83,7 @@ public class MainCamera : MonoBehaviour
             {
                 audio.Play();
                 // The level-up prefab always spawns at the world origin.
-                Instantiate(LevelUpPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+                Instantiate(LevelUpPrefab, Vector3.zero, Quaternion.identity);
             }
             HeroLevelStorer = GameState.HeroLevel;
         }

@@ -25,7 +25,7 @@ public class TowerTargeting : MonoBehaviour {
 	public float range;
 	public int gunPower;
 
-	public Vector3 LookAtTarget= new Vector3(0,0,0);
+	public Vector3 LookAtTarget= Vector3.zero;
 
 	// Use this for initialization
 	public void Start (){
