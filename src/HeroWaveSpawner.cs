@@ -464,31 +464,31 @@ public class HeroWaveSpawner : MonoBehaviour
 	public virtual int SetEnemy(int eKind)
 	{
 		// Default for values outside 0 to 6.
-		int eName = 0;
+		int result = 0;
 		switch (eKind)
 		{
 			case 0:
-				eName = 0;
+				result = 0;
 				break;
 			case 1:
-				eName = 1;
+				result = 1;
 				break;
 			case 2:
-				eName = 2;
+				result = 2;
 				break;
 			case 3:
-				eName = 3;
+				result = 3;
 				break;
 			case 4:
-				eName = 4;
+				result = 4;
 				break;
 			case 5:
-				eName = 5;
+				result = 5;
 				break;
 			case 6:
-				eName = 6;
+				result = 6;
 				break;
 		}
-		return eName;
+		return result;
 	}
 }

@@ -97,30 +97,30 @@ public class TowerGUI : MonoBehaviour
   /// Maps the prefab clone name to a display name and also writes that tower type's power and rate
   /// into GameState. Any other name returns null and leaves power and rate unchanged.
   /// </summary>
-  public virtual string GetTowersName(GameObject @object)
+  public virtual string GetTowersName(GameObject tower)
   {
-    if (@object)
+    if (tower)
     {
-      if (@object.name == "Tower(Clone)")
+      if (tower.name == "Tower(Clone)")
       {
         GameState.CurrentTowerPower = GameState.BulletPowerTower;
         // The trigger time is cast to int, so a value such as 1.5 is shown as 1.
         GameState.CurrentTowerRate = checked((int)(GameState.BulletTriggerTime));
         return "Gunner";
       }
-      else if (@object.name == "Tower Magic(Clone)")
+      else if (tower.name == "Tower Magic(Clone)")
       {
         GameState.CurrentTowerPower = GameState.RocketPowerTower;
         GameState.CurrentTowerRate = checked((int)(GameState.RocketTriggerTime));
         return "Rocket Tower";
       }
-      else if (@object.name == "Tower Tactic(Clone)")
+      else if (tower.name == "Tower Tactic(Clone)")
       {
         GameState.CurrentTowerPower = GameState.MagicPowerTower;
         GameState.CurrentTowerRate = checked((int)(GameState.MagicTriggerTime));
         return "Magic Tower";
       }
-      else if (@object.name == "Tower Pyramid(Clone)")
+      else if (tower.name == "Tower Pyramid(Clone)")
       {
         GameState.CurrentTowerPower = GameState.LaserPowerTower;
         GameState.CurrentTowerRate = checked((int)(GameState.LaserTriggerTime));
